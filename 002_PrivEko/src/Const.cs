@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VAL;
 namespace PrivEko {
 	/// <summary>
 	/// Constants used to identify transaction
