@@ -489,7 +489,7 @@ namespace ClockCtrl {
 		}
 
 		public void Setup() {
-			new frmClockSetup(this);
+			new frmClockSetup(this).ShowDialog();
 		}
 	}
 }

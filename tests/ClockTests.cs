@@ -1,0 +1,105 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PrivEko.Tests
+{
+	public class ClockTests : UiTest
+	{
+		static int Count(Bitmap b, Color c)
+		{
+			int n = 0;
+			for (int x = 0; x < b.Width; x++)
+				for (int y = 0; y < b.Height; y++)
+					if (b.GetPixel(x, y).ToArgb() == c.ToArgb()) n++;
+			return n;
+		}
+
+		static Bitmap Paint(ClockCtrl.ClockCtrl clock)
+		{
+			Bitmap b = new Bitmap(clock.Width, clock.Height);
+			clock.DrawToBitmap(b, new Rectangle(0, 0, clock.Width, clock.Height));
+			return b;
+		}
+
+		[Fact]
+		public void FacePaintsScaleHandsAndColours()
+		{
+			ClockCtrl.ClockCtrl clock = new ClockCtrl.ClockCtrl();
+			clock.Size = new Size(200, 200);
+			clock.ClockFaceColor = Color.Blue;
+			clock.ClockScaleColor = Color.Yellow;
+			clock.ClockSecondHandColor = Color.Lime;
+			Bitmap standard = Paint(clock);
+			Assert.True(Count(standard, Color.Blue) > 15000);
+			Assert.True(Count(standard, Color.Yellow) > 0);
+			Assert.Equal(0, Count(standard, Color.Lime));
+
+			clock.clockEUclock = true;
+			clock.ClockShowSecondHand = true;
+			Bitmap eu = Paint(clock);
+			Assert.NotEqual(Count(standard, Color.Yellow), Count(eu, Color.Yellow));
+			Assert.True(Count(eu, Color.Lime) > 0);
+		}
+
+		[Fact]
+		public void UpdatesPerSecondAreClampedToOneToTwentyFive()
+		{
+			ClockCtrl.ClockCtrl clock = new ClockCtrl.ClockCtrl();
+			clock.ClockShowSecondHand = true;
+			clock.ClockUpdatesPerSecond = 30;
+			Assert.Equal(25, clock.ClockUpdatesPerSecond);
+			Assert.Equal(40, Ui.Get<Timer>(clock, "timer").Interval);
+			clock.ClockUpdatesPerSecond = 0;
+			Assert.Equal(1, clock.ClockUpdatesPerSecond);
+		}
+
+		[Fact]
+		public void SetupOkWritesEverySettingToTheClock()
+		{
+			ClockCtrl.ClockCtrl clock = new ClockCtrl.ClockCtrl();
+			Ui.Expect("frmClockSetup", f =>
+			{
+				((RadioButton)Ui.Find(f, "rbEUclock")).Checked = true;
+				((CheckBox)Ui.Find(f, "chkShowSecondHand")).Checked = true;
+				((NumericUpDown)Ui.Find(f, "numUpdatesPerSecond")).Value = 5;
+				Ui.Get<ClockCtrl.ClockCtrl>(f, "clockCtrl").ClockFaceColor = Color.Green;
+				Ui.Click(f, "btnOK");
+			});
+			clock.Setup();
+			Assert.Equal(0, Ui.Pending);
+			Assert.True(clock.clockEUclock);
+			Assert.True(clock.ClockShowSecondHand);
+			Assert.Equal(5, clock.ClockUpdatesPerSecond);
+			Assert.Equal(Color.Green, clock.ClockFaceColor);
+			Assert.Empty(Ui.Messages);
+		}
+
+		[Fact]
+		public void ClosingAfterAnEditAsksAndAnUntouchedDialogDoesNot()
+		{
+			ClockCtrl.ClockCtrl clock = new ClockCtrl.ClockCtrl();
+			// Cancel keeps the dialog open, No then discards.
+			Ui.Expect("frmClockSetup", f => { ((CheckBox)Ui.Find(f, "chkShowSecondHand")).Checked = true; Ui.Click(f, "btnCancel"); });
+			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Cancel));
+			Ui.Expect("frmClockSetup", f => Ui.Click(f, "btnCancel"), true);
+			Ui.Expect("MessageBox", Ui.Answer(DialogResult.No));
+			new ClockCtrl.frmClockSetup(clock).ShowDialog();
+			Assert.Equal(0, Ui.Pending);
+			Assert.False(clock.ClockShowSecondHand);
+			// Yes saves.
+			Ui.Expect("frmClockSetup", f => { ((CheckBox)Ui.Find(f, "chkShowSecondHand")).Checked = true; Ui.Click(f, "btnCancel"); });
+			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Yes));
+			new ClockCtrl.frmClockSetup(clock).ShowDialog();
+			Assert.True(clock.ClockShowSecondHand);
+			Assert.Equal(3, Ui.Messages.Count);
+			// Untouched: no question.
+			Ui.Expect("frmClockSetup", f => Ui.Click(f, "btnCancel"));
+			new ClockCtrl.frmClockSetup(clock).ShowDialog();
+			Assert.Equal(3, Ui.Messages.Count);
+		}
+	}
+}

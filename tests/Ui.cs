@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace PrivEko.Tests
+{
+	/// <summary>
+	/// Drives the program's windows as a user does. A modal dialog blocks the call that opens it,
+	/// so the steps for it are queued first; a timer runs each step once its window is open.
+	/// </summary>
+	/// <summary>Each test starts from no windows and leaves none behind.</summary>
+	public abstract class UiTest : IDisposable
+	{
+		public void Dispose()
+		{
+			Ui.Reset();
+		}
+	}
+
+	static class Ui
+	{
+		static readonly Queue<Tuple<string, Action<Form>, bool>> steps = new Queue<Tuple<string, Action<Form>, bool>>();
+		static readonly HashSet<Form> handled = new HashSet<Form>();
+		static Timer timer;
+		/// <summary>The texts of the message boxes answered, in order.</summary>
+		public static readonly List<string> Messages = new List<string>();
+
+		public static string Dir { get { return Application.StartupPath; } }
+		public static string Ledger { get { return Path.Combine(Dir, "PrivEko.xml"); } }
+		public static string Journal { get { return Path.Combine(Dir, "PrivEko.Log.xml"); } }
+
+		public const string Seed = @"<PrivEko>
+  <Accounts><Account>Bank</Account><Amount>1000</Amount></Accounts>
+  <Accounts><Account>Kort</Account><Amount>500</Amount></Accounts>
+  <Config><MaxTransId>0</MaxTransId></Config>
+  <Category><CategoryTxt>Komplex Utlägg</CategoryTxt><CategoryTyp>Utlägg</CategoryTyp></Category>
+  <Category><CategoryTxt>Mat</CategoryTxt><CategoryTyp>Utlägg</CategoryTyp></Category>
+  <Category><CategoryTxt>Hyra</CategoryTxt><CategoryTyp>Utlägg</CategoryTyp></Category>
+  <Category><CategoryTxt>Lön</CategoryTxt><CategoryTyp>Inkomst</CategoryTyp></Category>
+  <Category><CategoryTxt>Sparande</CategoryTxt><CategoryTyp>Överföring</CategoryTyp></Category>
+</PrivEko>";
+
+		/// <summary>
+		/// Throws away every window of the previous test without closing it (so nothing is
+		/// journalled), writes the given ledger (none for a first run) and starts the program.
+		/// </summary>
+		public static frmMain Start(string ledger)
+		{
+			Reset();
+			File.Delete(Journal);
+			File.Delete(Ledger);
+			if (ledger != null)
+			{
+				File.WriteAllText(Ledger, ledger);
+			}
+			return Restart();
+		}
+
+		public static frmMain Restart()
+		{
+			frmMain main = new frmMain();
+			Application.DoEvents();
+			return main;
+		}
+
+		/// <summary>
+		/// Disposes the open windows and the dialogs the steps acted on; a form left to the
+		/// finalizer crashes Mono at exit.
+		/// </summary>
+		public static void Reset()
+		{
+			steps.Clear();
+			Messages.Clear();
+			foreach (Form f in Application.OpenForms.Cast<Form>().Concat(handled).ToList())
+			{
+				f.Dispose();
+			}
+			handled.Clear();
+		}
+
+		/// <summary>
+		/// Queues an action for the next window of that Name ("MessageBox" for one); again lets it
+		/// act on a window that an earlier step already acted on and that is still open.
+		/// </summary>
+		public static void Expect(string name, Action<Form> act, bool again = false)
+		{
+			steps.Enqueue(Tuple.Create(name, act, again));
+			if (timer == null)
+			{
+				timer = new Timer();
+				timer.Interval = 50;
+				timer.Tick += Tick;
+				timer.Start();
+			}
+		}
+
+		/// <summary>How many queued steps have not run.</summary>
+		public static int Pending { get { return steps.Count; } }
+
+		static void Tick(object sender, EventArgs e)
+		{
+			if (steps.Count == 0)
+			{
+				return;
+			}
+			Tuple<string, Action<Form>, bool> step = steps.Peek();
+			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (step.Item3 || !handled.Contains(f))
+				&& (f.Name == step.Item1 || (step.Item1 == "MessageBox" && f.GetType().Name == "MessageBoxForm")));
+			if (form != null)
+			{
+				handled.Add(form);
+				steps.Dequeue();
+				step.Item2(form);
+			}
+		}
+
+		/// <summary>Answers a message box and keeps its text.</summary>
+		public static Action<Form> Answer(DialogResult result)
+		{
+			return f =>
+			{
+				Messages.Add(Convert.ToString(Get(f, "msgbox_text")));
+				f.DialogResult = result;
+				f.Close();
+			};
+		}
+
+		/// <summary>Clicks a button once the current timer tick has returned.</summary>
+		public static void Click(Form form, string button)
+		{
+			form.BeginInvoke((Action)(() => ((Button)Find(form, button)).PerformClick()));
+		}
+
+		public static Control Find(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true)[0];
+		}
+
+		public static void Type(Form form, string control, string text)
+		{
+			Find(form, control).Text = text;
+		}
+
+		/// <summary>Reads a field, private ones and those of base classes too.</summary>
+		public static object Get(object o, string field)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+				if (f != null)
+				{
+					return f.GetValue(o);
+				}
+			}
+			throw new MissingFieldException(o.GetType().Name, field);
+		}
+
+		public static T Get<T>(object o, string field)
+		{
+			return (T)Get(o, field);
+		}
+
+		public static object Call(object o, string method, params object[] args)
+		{
+			return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+		}
+
+		public static DataSet Data(Form main)
+		{
+			return Get<DataSet>(main, "dsPrivEko");
+		}
+
+		public static DataSet Log(Form main)
+		{
+			return Get<DataSet>(main, "dsLog");
+		}
+
+		public static decimal Balance(Form main, string account)
+		{
+			return Convert.ToDecimal(Data(main).Tables["Accounts"].Rows.Find(account)["Amount"]);
+		}
+
+		/// <summary>The journal as it is on disk, re-read.</summary>
+		public static List<string> JournalActions()
+		{
+			DataSet ds = new DataSet();
+			ds.ReadXml(Journal);
+			return ds.Tables.Contains("Log")
+				? ds.Tables["Log"].Rows.Cast<DataRow>().Select(r => Convert.ToString(r["Action"])).ToList()
+				: new List<string>();
+		}
+
+		public static T Open<T>() where T : Form
+		{
+			return Application.OpenForms.OfType<T>().Last();
+		}
+
+		/// <summary>
+		/// Registers a transaction through frmRegTransaction as the main window's button opens it:
+		/// type is the radio button's name, account2 the to-account of a transfer.
+		/// </summary>
+		public static void NewTransaction(Form main, string type, DateTime date, string description, string amount,
+			string account, string category, string account2)
+		{
+			Expect("frmRegTransaction", f =>
+			{
+				((RadioButton)Find(f, type)).Checked = true;
+				((DateTimePicker)Find(f, "dateTimePickerDate")).Value = date;
+				Type(f, "txtDescription", description);
+				Type(f, "txtAmount", amount);
+				if (type == "radioButtonIncome")
+				{
+					Type(f, "cmbToAccount", account);
+				}
+				else
+				{
+					Type(f, "cmbFromAccount", account);
+					Type(f, "cmbToAccount", account2);
+				}
+				Type(f, "cmbCategoryTxt", category);
+				Click(f, "btnOK");
+			});
+			((Button)Find(main, "btnNewTransaction")).PerformClick();
+		}
+	}
+}
