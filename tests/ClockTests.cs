@@ -101,5 +101,49 @@ namespace PrivEko.Tests
 			new ClockCtrl.frmClockSetup(clock).ShowDialog();
 			Assert.Equal(3, Ui.Messages.Count);
 		}
+
+		[Fact]
+		public void ClockWindowKeepsItsSettingsSizeAndPositionAcrossARestart()
+		{
+			frmMain main = Ui.Start(null);
+			Ui.Get<ToolStripButton>(main, "toolStripBtnClock").PerformClick();
+			frmClock clock = Ui.Open<frmClock>();
+			ClockCtrl.ClockCtrl ctrl = Ui.Get<ClockCtrl.ClockCtrl>(clock, "clockCtrl");
+			Ui.Expect("frmClockSetup", f =>
+			{
+				((RadioButton)Ui.Find(f, "rbStandardClock")).Checked = true;
+				Ui.Get<ClockCtrl.ClockCtrl>(f, "clockCtrl").ClockBorderColor = Color.Red;
+				Ui.Click(f, "btnOK");
+			});
+			Ui.Call(ctrl, "OnDoubleClick", EventArgs.Empty);
+			Assert.Equal(0, Ui.Pending);
+			clock.Location = new Point(100, 120);
+			clock.Size = new Size(250, 260);
+			DataSet journal = new DataSet();
+			journal.ReadXml(Ui.Journal);
+			DataRow row = journal.Tables["Clocks"].Rows[0];
+			Assert.Equal("false", row["EUClock"]);
+			Assert.Equal("100", row["Xpos"]);
+			Assert.Equal("260", row["Height"]);
+
+			// A closed clock's row is taken by the next clock, with its settings.
+			clock.Close();
+			Assert.True(Convert.ToBoolean(Ui.Log(main).Tables["Clocks"].Rows[0]["Closed"]));
+			Ui.Get<ToolStripButton>(main, "toolStripBtnClock").PerformClick();
+			clock = Ui.Open<frmClock>();
+			Assert.Equal(1, Ui.Log(main).Tables["Clocks"].Rows.Count);
+			Assert.False(Ui.Get<ClockCtrl.ClockCtrl>(clock, "clockCtrl").clockEUclock);
+
+			// A clock open at exit comes back at the next start.
+			main.Close();
+			Ui.Reset();
+			Ui.Restart();
+			clock = Ui.Open<frmClock>();
+			ctrl = Ui.Get<ClockCtrl.ClockCtrl>(clock, "clockCtrl");
+			Assert.False(ctrl.clockEUclock);
+			Assert.Equal(Color.Red.ToArgb(), ctrl.ClockBorderColor.ToArgb());
+			Assert.Equal(new Point(100, 120), clock.Location);
+			Assert.Equal(new Size(250, 260), clock.Size);
+		}
 	}
 }

@@ -166,7 +166,14 @@ namespace PrivEko.Tests
 
 		public static object Call(object o, string method, params object[] args)
 		{
-			return o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
+			for (Type t = o.GetType(); ; t = t.BaseType)
+			{
+				MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (m != null)
+				{
+					return m.Invoke(o, args);
+				}
+			}
 		}
 
 		public static DataSet Data(Form main)

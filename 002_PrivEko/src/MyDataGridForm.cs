@@ -57,6 +57,8 @@ namespace PrivEko
 				Top = Math.Max(0, Convert.ToInt32(dsLog.Tables["Windows"].Rows[windowNr]["Ypos"]));
 				Width = Convert.ToInt32(dsLog.Tables["Windows"].Rows[windowNr]["Width"]);
 				Height = Convert.ToInt32(dsLog.Tables["Windows"].Rows[windowNr]["Height"]);
+				// The saved size is already scaled to the font, so it is not scaled again at load.
+				AutoScaleMode = AutoScaleMode.None;
 			}
 			else
 			{

@@ -56,12 +56,15 @@ namespace PrivEko
 				Top=Math.Max(0,Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["Ypos"]));
 				Width = Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["Width"]);
 				Height = Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["Height"]);
+				// The saved size is already scaled to the font, so it is not scaled again at load.
+				AutoScaleMode = AutoScaleMode.None;
 				clockCtrl.clockEUclock = Convert.ToBoolean(dsLog.Tables["Clocks"].Rows[windowNr]["EUclock"]);
 				clockCtrl.ClockShowSecondHand = Convert.ToBoolean(dsLog.Tables["Clocks"].Rows[windowNr]["ShowSecondHand"]);
 				clockCtrl.ClockUpdatesPerSecond = Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["UpdatesPerSecond"]);
 				// Colors are stored as ARGB integers, matching the ToArgb values written in
 				// logWindowStatus.
 				clockCtrl.BackColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["BackColor"]));
+				clockCtrl.ClockBorderColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["BorderColor"]));
 				clockCtrl.ClockFaceColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["FaceColor"]));
 				clockCtrl.ClockScaleColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["ScaleColor"]));
 				clockCtrl.ClockLabelsColor = System.Drawing.Color.FromArgb(Convert.ToInt32(dsLog.Tables["Clocks"].Rows[windowNr]["LabelsColor"]));
@@ -174,6 +177,7 @@ namespace PrivEko
 					dsLog.Tables["Clocks"].Rows[windowNr]["ShowSecondHand"] = clockCtrl.ClockShowSecondHand;
 					dsLog.Tables["Clocks"].Rows[windowNr]["UpdatesPerSecond"] = clockCtrl.ClockUpdatesPerSecond;
 					dsLog.Tables["Clocks"].Rows[windowNr]["BackColor"] = clockCtrl.BackColor.ToArgb();
+					dsLog.Tables["Clocks"].Rows[windowNr]["BorderColor"] = clockCtrl.ClockBorderColor.ToArgb();
 					dsLog.Tables["Clocks"].Rows[windowNr]["FaceColor"] = clockCtrl.ClockFaceColor.ToArgb();
 					dsLog.Tables["Clocks"].Rows[windowNr]["ScaleColor"] = clockCtrl.ClockScaleColor.ToArgb();
 					dsLog.Tables["Clocks"].Rows[windowNr]["LabelsColor"] = clockCtrl.ClockLabelsColor.ToArgb();

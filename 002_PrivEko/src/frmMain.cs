@@ -266,6 +266,7 @@ namespace PrivEko
 				dr["ShowSecondHand"] = dsPrivEko.Tables["Clocks"].Rows[i]["ShowSecondHand"];
 				dr["UpdatesPerSecond"] = dsPrivEko.Tables["Clocks"].Rows[i]["UpdatesPerSecond"];
 				dr["BackColor"] = dsPrivEko.Tables["Clocks"].Rows[i]["BackColor"];
+				dr["BorderColor"] = dsPrivEko.Tables["Clocks"].Rows[i]["BorderColor"];
 				dr["FaceColor"] = dsPrivEko.Tables["Clocks"].Rows[i]["FaceColor"];
 				dr["ScaleColor"] = dsPrivEko.Tables["Clocks"].Rows[i]["ScaleColor"];
 				dr["LabelsColor"] = dsPrivEko.Tables["Clocks"].Rows[i]["LabelsColor"];
@@ -2169,6 +2170,7 @@ namespace PrivEko
 				dr["ShowSecondHand"] = dsLog.Tables["Clocks"].Rows[i]["ShowSecondHand"];
 				dr["UpdatesPerSecond"] = dsLog.Tables["Clocks"].Rows[i]["UpdatesPerSecond"];
 				dr["BackColor"] = dsLog.Tables["Clocks"].Rows[i]["BackColor"];
+				dr["BorderColor"] = dsLog.Tables["Clocks"].Rows[i]["BorderColor"];
 				dr["FaceColor"] = dsLog.Tables["Clocks"].Rows[i]["FaceColor"];
 				dr["ScaleColor"] = dsLog.Tables["Clocks"].Rows[i]["ScaleColor"];
 				dr["LabelsColor"] = dsLog.Tables["Clocks"].Rows[i]["LabelsColor"];
