@@ -48,7 +48,10 @@ namespace PrivEko {
 			Leave += new EventHandler(MyDataGrid_Leave);
 
 			Paint += new System.Windows.Forms.PaintEventHandler(MyDataGrid_Paint);
-		
+
+			// The grid cannot set its current cell without a handle, and then throws inside the
+			// view's ListChanged, which skips the window's own handlers (totals) bound later.
+			CreateHandle();
 		} // MyDataGrid()
 
 		public void InitializeMyDataGrid(Control prvCtrl, Control nxtCtrl, string SearchPrompt) {
