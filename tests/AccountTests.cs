@@ -58,6 +58,7 @@ namespace PrivEko.Tests
 			((Button)Ui.Find(accounts, "btnDelete")).PerformClick();
 			Assert.Null(Ui.Data(main).Tables["Accounts"].Rows.Find("Spar"));
 			Assert.Equal(new[] { "Add_Account", "Upd_Account", "Del_Account" }, Ui.JournalActions());
+			Ui.Done();
 		}
 
 		[Fact]
@@ -80,7 +81,7 @@ namespace PrivEko.Tests
 				Ui.Click(f, "btnCancel");
 			});
 			((Button)Ui.Find(window, "btnShowChangeTransaction")).PerformClick();
-			Assert.Equal(0, Ui.Pending);
+			Ui.Done();
 		}
 
 		[Fact]
@@ -123,6 +124,7 @@ namespace PrivEko.Tests
 			((Button)Ui.Find(grupps, "btnDelete")).PerformClick();
 			Assert.Null(Ui.Data(main).Tables["Category"].Rows.Find("Bensin"));
 			Assert.Equal(new[] { "Add_Category", "Upd_Category", "Del_Category" }, Ui.JournalActions());
+			Ui.Done();
 		}
 	}
 }

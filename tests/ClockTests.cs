@@ -70,7 +70,7 @@ namespace PrivEko.Tests
 				Ui.Click(f, "btnOK");
 			});
 			clock.Setup();
-			Assert.Equal(0, Ui.Pending);
+			Ui.Done();
 			Assert.True(clock.clockEUclock);
 			Assert.True(clock.ClockShowSecondHand);
 			Assert.Equal(5, clock.ClockUpdatesPerSecond);
@@ -82,24 +82,26 @@ namespace PrivEko.Tests
 		public void ClosingAfterAnEditAsksAndAnUntouchedDialogDoesNot()
 		{
 			ClockCtrl.ClockCtrl clock = new ClockCtrl.ClockCtrl();
-			// Cancel keeps the dialog open, No then discards.
+			// Cancel keeps the dialog open, No then discards. Under Mono the Cancel button, which
+			// both closes and sets DialogResult, asks twice.
 			Ui.Expect("frmClockSetup", f => { ((CheckBox)Ui.Find(f, "chkShowSecondHand")).Checked = true; Ui.Click(f, "btnCancel"); });
+			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Cancel));
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Cancel));
 			Ui.Expect("frmClockSetup", f => Ui.Click(f, "btnCancel"), true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.No));
 			new ClockCtrl.frmClockSetup(clock).ShowDialog();
-			Assert.Equal(0, Ui.Pending);
+			Ui.Done();
 			Assert.False(clock.ClockShowSecondHand);
 			// Yes saves.
 			Ui.Expect("frmClockSetup", f => { ((CheckBox)Ui.Find(f, "chkShowSecondHand")).Checked = true; Ui.Click(f, "btnCancel"); });
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Yes));
 			new ClockCtrl.frmClockSetup(clock).ShowDialog();
 			Assert.True(clock.ClockShowSecondHand);
-			Assert.Equal(3, Ui.Messages.Count);
+			Assert.Equal(4, Ui.Messages.Count);
 			// Untouched: no question.
 			Ui.Expect("frmClockSetup", f => Ui.Click(f, "btnCancel"));
 			new ClockCtrl.frmClockSetup(clock).ShowDialog();
-			Assert.Equal(3, Ui.Messages.Count);
+			Assert.Equal(4, Ui.Messages.Count);
 		}
 
 		[Fact]
@@ -116,7 +118,7 @@ namespace PrivEko.Tests
 				Ui.Click(f, "btnOK");
 			});
 			Ui.Call(ctrl, "OnDoubleClick", EventArgs.Empty);
-			Assert.Equal(0, Ui.Pending);
+			Ui.Done();
 			clock.Location = new Point(100, 120);
 			clock.Size = new Size(250, 260);
 			DataSet journal = new DataSet();

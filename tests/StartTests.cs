@@ -35,7 +35,7 @@ namespace PrivEko.Tests
 			Ui.Get<MenuItem>(main, "mnuAbout").PerformClick();
 			Ui.Expect("frmAbout", f => Ui.Click(f, "btnOK"));
 			Ui.Call(main, "pictureBox_Click", null, EventArgs.Empty);
-			Assert.Equal(0, Ui.Pending);
+			Ui.Done();
 		}
 	}
 }

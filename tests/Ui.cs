@@ -25,6 +25,7 @@ namespace PrivEko.Tests
 	{
 		static readonly Queue<Tuple<string, Action<Form>, bool>> steps = new Queue<Tuple<string, Action<Form>, bool>>();
 		static readonly HashSet<Form> handled = new HashSet<Form>();
+		static readonly List<Form> seen = new List<Form>();
 		static Timer timer;
 		/// <summary>The texts of the message boxes answered, in order.</summary>
 		public static readonly List<string> Messages = new List<string>();
@@ -68,18 +69,20 @@ namespace PrivEko.Tests
 		}
 
 		/// <summary>
-		/// Disposes the open windows and the dialogs the steps acted on; a form left to the
+		/// Disposes the open windows and the dialogs the steps saw; a form left to the
 		/// finalizer crashes Mono at exit.
 		/// </summary>
 		public static void Reset()
 		{
 			steps.Clear();
 			Messages.Clear();
-			foreach (Form f in Application.OpenForms.Cast<Form>().Concat(handled).ToList())
+			failure = null;
+			foreach (Form f in Application.OpenForms.Cast<Form>().Concat(seen).ToList())
 			{
 				f.Dispose();
 			}
 			handled.Clear();
+			seen.Clear();
 		}
 
 		/// <summary>
@@ -89,6 +92,7 @@ namespace PrivEko.Tests
 		public static void Expect(string name, Action<Form> act, bool again = false)
 		{
 			steps.Enqueue(Tuple.Create(name, act, again));
+			idleSince = DateTime.Now;
 			if (timer == null)
 			{
 				timer = new Timer();
@@ -98,23 +102,58 @@ namespace PrivEko.Tests
 			}
 		}
 
-		/// <summary>How many queued steps have not run.</summary>
-		public static int Pending { get { return steps.Count; } }
+		static Exception failure;
+		static DateTime idleSince = DateTime.Now;
 
+		/// <summary>
+		/// A step that throws, or a modal window that no step answers within ten seconds, fails
+		/// the test: the window is disposed so the call that opened it returns.
+		/// </summary>
 		static void Tick(object sender, EventArgs e)
 		{
+			Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
 			if (steps.Count == 0)
 			{
+				if (modal != null && (DateTime.Now - idleSince).TotalSeconds > 10)
+				{
+					failure = failure ?? new Exception("No step for " + modal.Name + " " + modal.Text);
+					modal.Dispose();
+				}
 				return;
 			}
+			idleSince = DateTime.Now;
 			Tuple<string, Action<Form>, bool> step = steps.Peek();
-			Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (step.Item3 || !handled.Contains(f))
-				&& (f.Name == step.Item1 || (step.Item1 == "MessageBox" && f.GetType().Name == "MessageBoxForm")));
-			if (form != null)
+			// Only the newest window is acted on, so a step never runs under a dialog still open.
+			seen.AddRange(Application.OpenForms.Cast<Form>().Where(f => f.Visible && !seen.Contains(f)).ToList());
+			Form form = seen.LastOrDefault(f => !f.IsDisposed && f.Visible);
+			if (form != null && (step.Item3 || !handled.Contains(form))
+				&& (form.Name == step.Item1 || (step.Item1 == "MessageBox" && form.GetType().Name == "MessageBoxForm")))
 			{
 				handled.Add(form);
 				steps.Dequeue();
-				step.Item2(form);
+				try
+				{
+					step.Item2(form);
+				}
+				catch (Exception ex)
+				{
+					failure = failure ?? ex;
+					steps.Clear();
+					form.Dispose();
+				}
+			}
+		}
+
+		/// <summary>Every queued step has run, and none failed.</summary>
+		public static void Done()
+		{
+			if (failure != null)
+			{
+				throw new Exception("A step failed", failure);
+			}
+			if (steps.Count > 0)
+			{
+				throw new Exception("Steps not run, the first for " + steps.Peek().Item1);
 			}
 		}
 
