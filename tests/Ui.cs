@@ -117,6 +117,7 @@ namespace PrivEko.Tests
 				if (modal != null && (DateTime.Now - idleSince).TotalSeconds > 10)
 				{
 					failure = failure ?? new Exception("No step for " + modal.Name + " " + modal.Text);
+					Console.WriteLine(failure.Message + (modal.Name == "" ? " " + Get(modal, "msgbox_text") : ""));
 					modal.Dispose();
 				}
 				return;
@@ -137,6 +138,7 @@ namespace PrivEko.Tests
 				}
 				catch (Exception ex)
 				{
+					Console.WriteLine("Step for " + step.Item1 + " failed: " + ex);
 					failure = failure ?? ex;
 					steps.Clear();
 					form.Dispose();

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Data;
+using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -37,6 +38,7 @@ namespace PrivEko {
 		private string			searchPrompt = "";
 
 		private bool			ShowScrollBarInProgress;
+		private bool			inCurrentCellChanged;
 
 		public MyDataGrid() {
 			VertScrollBar.Visible = true;
@@ -48,10 +50,7 @@ namespace PrivEko {
 			Leave += new EventHandler(MyDataGrid_Leave);
 
 			Paint += new System.Windows.Forms.PaintEventHandler(MyDataGrid_Paint);
-
-			// The grid cannot set its current cell without a handle, and then throws inside the
-			// view's ListChanged, which skips the window's own handlers (totals) bound later.
-			CreateHandle();
+		
 		} // MyDataGrid()
 
 		public void InitializeMyDataGrid(Control prvCtrl, Control nxtCtrl, string SearchPrompt) {
@@ -152,9 +151,11 @@ namespace PrivEko {
 
 		private void MyDataGrid_CurrentCellChanged(object sender, EventArgs e) {
 			try {
+				inCurrentCellChanged = true;
 				this.selectGridRow(CurrentRowIndex);
 			} catch {
 			}
+			inCurrentCellChanged = false;
 		} // MyDataGrid_CurrentCellChanged()
 
 		public void dataModyfied(int NewIndex) {
@@ -167,6 +168,7 @@ namespace PrivEko {
 		/// such as an index outside the view, are ignored.
 		/// </summary>
 		public void selectGridRow(int rowNr) {
+			repairGrid();
 			try {
 				if (rowNr >= 0) {
 					UnSelect(CurrentRowIndex);
@@ -177,6 +179,20 @@ namespace PrivEko {
 			} catch {
 			}
 		} // selectGridRow()
+
+		/// <summary>
+		/// Mono's DataGrid fails when the first row is added to its empty list: it scrolls to a row
+		/// it has not laid out, and its current cell stays locked with the rows unchanged. The
+		/// lock is released and the rows rebuilt. The field exists only in Mono's DataGrid.
+		/// </summary>
+		private void repairGrid() {
+			// While the current cell changes the lock is held rightly.
+			FieldInfo locked = typeof(DataGrid).GetField("setting_current_cell", BindingFlags.Instance | BindingFlags.NonPublic);
+			if (locked != null && !inCurrentCellChanged && (bool)locked.GetValue(this)) {
+				locked.SetValue(this, false);
+				SetDataBinding(DataSource, DataMember);
+			}
+		} // repairGrid()
 
 		/// <summary>
 		/// Packs client coordinates as lParam, e.g. x=10, y=20 gives 0x0014000A.

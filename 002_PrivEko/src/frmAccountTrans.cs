@@ -76,6 +76,12 @@ namespace PrivEko
 			((System.ComponentModel.ISupportInitialize)(this.dataViewAccountTrans)).BeginInit();
 			this.SuspendLayout();
 			// 
+			// dataViewAccountTrans
+			// 
+			// Subscribed before the grid binds the view: the grid throws on list changes until it
+			// has a handle, and the view then skips the handlers after it.
+			this.dataViewAccountTrans.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewAccountTrans_ListChanged);
+			// 
 			// dataGrid
 			// 
 			this.dataGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -125,10 +131,6 @@ namespace PrivEko
 			this.btnShowChangeTransaction.TabIndex = 11;
 			this.btnShowChangeTransaction.Text = "&Ändra transaktion";
 			this.btnShowChangeTransaction.Click += new System.EventHandler(this.btnShowChangeTransaction_Click);
-			// 
-			// dataViewAccountTrans
-			// 
-			this.dataViewAccountTrans.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewAccountTrans_ListChanged);
 			// 
 			// dataGridTableStyleAccountTrans
 			// 

@@ -369,13 +369,14 @@ namespace PrivEko
 				{
 					dataViewExpenses[row]["TransPos"]=row+2;
 				}
-				DataRowView dataRow = dataViewExpenses.AddNew();
-				dataRow.BeginEdit();
+				// The row is filled before it is added: under Mono, AddNew on a view shown in a grid
+				// moves the grid to a row it has not laid out yet, which breaks the grid.
+				DataRow dataRow = dataViewExpenses.Table.NewRow();
 				dataRow["CategoryTxt"]=cmbCategoryTxt.Text;
 				dataRow["Description"]=txtDescription.Text;
 				dataRow["Amount"]=Convert.ToDecimal(txtAmount.Text);
 				dataRow["TransPos"]=rowNr+1;
-				dataRow.EndEdit();
+				dataViewExpenses.Table.Rows.Add(dataRow);
 			}
 			else
 			{

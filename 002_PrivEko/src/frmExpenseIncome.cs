@@ -85,6 +85,12 @@ namespace PrivEko
 			((System.ComponentModel.ISupportInitialize)(this.dataViewExpenseIncome)).BeginInit();
 			this.SuspendLayout();
 			// 
+			// dataViewExpenseIncome
+			// 
+			// Subscribed before the grid binds the view: the grid throws on list changes until it
+			// has a handle, and the view then skips the handlers after it.
+			this.dataViewExpenseIncome.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewExpenseIncome_ListChanged);
+			// 
 			// dataGrid
 			// 
 			this.dataGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -134,10 +140,6 @@ namespace PrivEko
 			this.btnShowChangeTransaction.TabIndex = 11;
 			this.btnShowChangeTransaction.Text = "&Ändra transaktion";
 			this.btnShowChangeTransaction.Click += new System.EventHandler(this.btnShowChangeTransaction_Click);
-			// 
-			// dataViewExpenseIncome
-			// 
-			this.dataViewExpenseIncome.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewExpenseIncome_ListChanged);
 			// 
 			// dataGridTableStyleExpenseIncome
 			// 

@@ -82,6 +82,12 @@ namespace PrivEko
 			((System.ComponentModel.ISupportInitialize)(this.dataViewTransfers)).BeginInit();
 			this.SuspendLayout();
 			// 
+			// dataViewTransfers
+			// 
+			// Subscribed before the grid binds the view: the grid throws on list changes until it
+			// has a handle, and the view then skips the handlers after it.
+			this.dataViewTransfers.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewTransfers_ListChanged);
+			// 
 			// dataGrid
 			// 
 			this.dataGrid.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
@@ -132,10 +138,6 @@ namespace PrivEko
 			this.btnShowChangeTransaction.TabIndex = 11;
 			this.btnShowChangeTransaction.Text = "&Ändra transaktion";
 			this.btnShowChangeTransaction.Click += new System.EventHandler(this.btnShowChangeTransaction_Click);
-			// 
-			// dataViewTransfers
-			// 
-			this.dataViewTransfers.ListChanged += new System.ComponentModel.ListChangedEventHandler(this.dataViewTransfers_ListChanged);
 			// 
 			// dataGridTableStyleTransfers
 			// 
