@@ -369,14 +369,13 @@ namespace PrivEko
 				{
 					dataViewExpenses[row]["TransPos"]=row+2;
 				}
-				// The row is filled before it is added: under Mono, AddNew on a view shown in a grid
-				// moves the grid to a row it has not laid out yet, which breaks the grid.
-				DataRow dataRow = dataViewExpenses.Table.NewRow();
+				DataRowView dataRow = dataViewExpenses.AddNew();
+				dataRow.BeginEdit();
 				dataRow["CategoryTxt"]=cmbCategoryTxt.Text;
 				dataRow["Description"]=txtDescription.Text;
 				dataRow["Amount"]=Convert.ToDecimal(txtAmount.Text);
 				dataRow["TransPos"]=rowNr+1;
-				dataViewExpenses.Table.Rows.Add(dataRow);
+				dataRow.EndEdit();
 			}
 			else
 			{
