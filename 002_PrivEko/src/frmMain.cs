@@ -1895,6 +1895,9 @@ namespace PrivEko
 						// current value rather than adding to it.
 						dr1["Amount"] = dr["Amount"];
 						break;
+					case "Upd_MaxTransId":
+						dsPrivEko.Tables["Config"].Rows[0]["MaxTransId"] = dr["MaxTransId"];
+						break;
 					case "Del_Transaction":
 						trans = dsPrivEko.Tables["Transactions"].Select("TransId = " + Convert.ToString(dr["TransId"]));
 						for (int j = 0; j < trans.Length; j++)
