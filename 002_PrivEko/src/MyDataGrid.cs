@@ -39,6 +39,7 @@ namespace PrivEko {
 
 		private bool			ShowScrollBarInProgress;
 		private bool			inCurrentCellChanged;
+		private bool			repairing;
 
 		public MyDataGrid() {
 			VertScrollBar.Visible = true;
@@ -161,6 +162,10 @@ namespace PrivEko {
 		public void dataModyfied(int NewIndex) {
 			dataWasModyfied = true;
 			newIndex = NewIndex;
+			// The change reaches the grid itself after this call, so a repair is queued behind it.
+			if (IsHandleCreated) {
+				BeginInvoke(new MethodInvoker(repairGrid));
+			}
 		} // dataModyfied()
 			
 		/// <summary>
@@ -188,9 +193,13 @@ namespace PrivEko {
 		private void repairGrid() {
 			// While the current cell changes the lock is held rightly.
 			FieldInfo locked = typeof(DataGrid).GetField("setting_current_cell", BindingFlags.Instance | BindingFlags.NonPublic);
-			if (locked != null && !inCurrentCellChanged && (bool)locked.GetValue(this)) {
+			if (locked != null && !inCurrentCellChanged && !repairing && (bool)locked.GetValue(this)) {
+				repairing = true;
+				object source = DataSource;
 				locked.SetValue(this, false);
-				SetDataBinding(DataSource, DataMember);
+				SetDataBinding(null, "");
+				SetDataBinding(source, "");
+				repairing = false;
 			}
 		} // repairGrid()
 
