@@ -214,6 +214,9 @@ namespace PrivEko.Tests
 		public void TransfersWindowShowsTheTotalAndChangesATransfer()
 		{
 			frmMain main = Ui.Start(Ledger);
+			// With another window open first, the grid's fault while binding the view reaches the
+			// window before its total is computed.
+			Ui.Get<MenuItem>(main, "mnuTransPeriod").PerformClick();
 			((Button)Ui.Find(main, "btnShowTransfers")).PerformClick();
 			frmTransfers transfers = Ui.Open<frmTransfers>();
 			Assert.Equal(200m, Total(transfers, "txtTotalSaldo"));
