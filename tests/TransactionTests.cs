@@ -199,6 +199,8 @@ namespace PrivEko.Tests
 			((Button)Ui.Find(main, "btnShowExpenses")).PerformClick();
 			frmExpenseIncome expenses = Ui.Open<frmExpenseIncome>();
 			Assert.Equal(new[] { "Mat", "Hyra", "ICA", "Okt" }, Descriptions(expenses.dataViewExpenseIncome));
+			Application.DoEvents();
+			Assert.Equal(4, ((MyDataGrid)Ui.Find(expenses, "dataGrid")).VisibleRowCount);
 			Assert.Equal(-450m, Total(expenses, "txtTotalSaldo"));
 			Assert.Equal("Privat Ekonomi: Utlägg", expenses.Text);
 

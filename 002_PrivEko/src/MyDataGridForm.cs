@@ -101,6 +101,7 @@ namespace PrivEko
 			this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MyForm_FormClosed);
 			this.Resize += new System.EventHandler(this.MyForm_Resize);
 			this.Move += new System.EventHandler(this.MyForm_Move);
+			this.Shown += new System.EventHandler(this.MyForm_Shown);
 			((System.ComponentModel.ISupportInitialize)(this.dataGrid)).EndInit();
 			this.ResumeLayout(false);
 		}
@@ -135,6 +136,18 @@ namespace PrivEko
 		private void MyForm_Resize(object sender, System.EventArgs e)
 		{
 			logWindowStatus();
+		}
+
+		/// <summary>
+		/// The grid is bound again once it is on screen. Under Mono a grid that is already in the
+		/// form when its view is filtered fails on each change until it has a handle, and keeps
+		/// showing the rows it had before.
+		/// </summary>
+		private void MyForm_Shown(object sender, System.EventArgs e)
+		{
+			object source = dataGrid.DataSource;
+			dataGrid.SetDataBinding(null, "");
+			dataGrid.SetDataBinding(source, "");
 		}
 
 		private void MyForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
