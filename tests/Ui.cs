@@ -8,10 +8,6 @@ using System.Windows.Forms;
 
 namespace PrivEko.Tests
 {
-	/// <summary>
-	/// Drives the program's windows as a user does. A modal dialog blocks the call that opens it,
-	/// so the steps for it are queued first; a timer runs each step once its window is open.
-	/// </summary>
 	/// <summary>Each test starts from no windows and leaves none behind.</summary>
 	public abstract class UiTest : IDisposable
 	{
@@ -21,6 +17,10 @@ namespace PrivEko.Tests
 		}
 	}
 
+	/// <summary>
+	/// Drives the program's windows as a user does. A modal dialog blocks the call that opens it,
+	/// so the steps for it are queued first; a timer runs each step once its window is open.
+	/// </summary>
 	static class Ui
 	{
 		static readonly Queue<Tuple<string, Action<Form>, bool>> steps = new Queue<Tuple<string, Action<Form>, bool>>();
