@@ -195,13 +195,20 @@ namespace PrivEko {
 			FieldInfo locked = typeof(DataGrid).GetField("setting_current_cell", BindingFlags.Instance | BindingFlags.NonPublic);
 			if (locked != null && !inCurrentCellChanged && !repairing && (bool)locked.GetValue(this)) {
 				repairing = true;
-				object source = DataSource;
 				locked.SetValue(this, false);
-				SetDataBinding(null, "");
-				SetDataBinding(source, "");
+				Rebind();
 				repairing = false;
 			}
 		} // repairGrid()
+
+		/// <summary>
+		/// Binds the grid to its data source again, which rebuilds its rows from the list.
+		/// </summary>
+		public void Rebind() {
+			object source = DataSource;
+			SetDataBinding(null, "");
+			SetDataBinding(source, "");
+		} // Rebind()
 
 		/// <summary>
 		/// Packs client coordinates as lParam, e.g. x=10, y=20 gives 0x0014000A.

@@ -145,9 +145,7 @@ namespace PrivEko
 		/// </summary>
 		private void MyForm_Shown(object sender, System.EventArgs e)
 		{
-			object source = dataGrid.DataSource;
-			dataGrid.SetDataBinding(null, "");
-			dataGrid.SetDataBinding(source, "");
+			dataGrid.Rebind();
 		}
 
 		private void MyForm_FormClosed(object sender, System.Windows.Forms.FormClosedEventArgs e)
