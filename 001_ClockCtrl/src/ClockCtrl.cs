@@ -489,7 +489,9 @@ namespace ClockCtrl {
 		}
 
 		public void Setup() {
-			new frmClockSetup(this).ShowDialog();
+			using (frmClockSetup frm = new frmClockSetup(this)) {
+				frm.ShowDialog();
+			}
 		}
 	}
 }

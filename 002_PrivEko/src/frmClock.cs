@@ -216,6 +216,7 @@ namespace PrivEko
 			// closes.
 			ClockCtrl.frmClockSetup frm = new ClockCtrl.frmClockSetup(clockCtrl);
 			frm.ShowDialog();
+			frm.Dispose();
 			logWindowStatus();			
 		}
 	}
