@@ -45,6 +45,13 @@ namespace PrivEko.Tests
 			return view.Cast<DataRowView>().Select(r => Convert.ToString(r["Description"])).ToArray();
 		}
 
+		/// <summary>The control lies wholly inside the form's client area.</summary>
+		static void Inside(Form form, string name)
+		{
+			Control c = Ui.Find(form, name);
+			Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), name);
+		}
+
 		[Fact]
 		public void NewExpenseIncomeAndTransferPostToTheirAccounts()
 		{
@@ -96,7 +103,15 @@ namespace PrivEko.Tests
 			});
 			Ui.Expect("frmRegTransaction", f => { Select(f, "dataGridExpenses", 0); Ui.Click(f, "btnMoveDown"); }, true);
 			// The lines sum to -250, not -300.
-			Ui.Expect("frmRegTransaction", f => { order = Descriptions(Ui.Get<DataView>(f, "dataViewExpenses")); Ui.Click(f, "btnOK"); }, true);
+			Ui.Expect("frmRegTransaction", f =>
+			{
+				foreach (string button in new[] { "btnOK", "btnCancel", "btnNewExpense", "btnChangeShowExpense", "btnDeleteExpense", "btnMoveUp", "btnMoveDown" })
+				{
+					Inside(f, button);
+				}
+				order = Descriptions(Ui.Get<DataView>(f, "dataViewExpenses"));
+				Ui.Click(f, "btnOK");
+			}, true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.OK));
 			Ui.Expect("frmRegTransaction", f => { Select(f, "dataGridExpenses", 0); Ui.Click(f, "btnChangeShowExpense"); }, true);
 			Ui.Expect("frmEditExpenseSpecRec", f => { Ui.Type(f, "txtAmount", "-200"); Ui.Click(f, "btnOK"); });
@@ -139,7 +154,14 @@ namespace PrivEko.Tests
 			}, true);
 			// Switching with a category chosen asks first.
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Yes));
-			Ui.Expect("frmRegTransaction", f => { amount = Ui.Find(f, "txtAmount").Text; Ui.Type(f, "txtDescription", "Lön"); Ui.Click(f, "btnOK"); }, true);
+			Ui.Expect("frmRegTransaction", f =>
+			{
+				Assert.False(Ui.Find(f, "cmbCategoryTxt").Bounds.IntersectsWith(Ui.Find(f, "cmbToAccount").Bounds));
+				Inside(f, "cmbCategoryTxt");
+				amount = Ui.Find(f, "txtAmount").Text;
+				Ui.Type(f, "txtDescription", "Lön");
+				Ui.Click(f, "btnOK");
+			}, true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.OK));
 			Ui.Expect("frmRegTransaction", f => Ui.Click(f, "btnCancel"), true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.No));

@@ -100,7 +100,8 @@ namespace PrivEko
 			// MyDialog
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			// The dialogs set their sizes in pixels at run time, so the layout is not scaled to the font.
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
 			this.ClientSize = new System.Drawing.Size(292, 266);
 			this.Name = "MyDialog";
 			this.Text = "frmDialog";

@@ -20,6 +20,9 @@ namespace PrivEko {
 		/// </summary>
 		private void changeScreenToSimpleExpense()
 		{
+			// Resized while the To account is still shown: a new transaction comes here before the
+			// form is shown, and Mono anchors a control hidden then at the place it had.
+			panelSimpleExpenseIncome.Size = new System.Drawing.Size(568, 69);
 			panelSimpleExpenseIncome.Visible = true;
 			panelComplexExpense.Visible = false;
 			lblFromAccount.Visible = true;
@@ -31,7 +34,6 @@ namespace PrivEko {
 			panelComplexExpense.Anchor = System.Windows.Forms.AnchorStyles.None;
 			this.MinimumSize = new System.Drawing.Size(0,0);
 			this.Height = 284;
-			panelSimpleExpenseIncome.Size = new System.Drawing.Size(568, 69);
 			pictureBox.Location = new System.Drawing.Point(48, 18);
 			// Buttons sit 6 px below the visible panel, at one third and two thirds of the form
 			// width. For example, with a width of 592, OK goes to x 197 and Cancel to x 394 - 75 =
