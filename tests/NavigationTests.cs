@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -11,6 +12,31 @@ namespace PrivEko.Tests
 		static void Press(Form form, string button)
 		{
 			Ui.Get<ToolStripButton>(form, button).PerformClick();
+		}
+
+		/// <summary>A left click dy pixels below the top of a cell (above it: its header).</summary>
+		static void Click(MyDataGrid grid, int row, int column, int dy)
+		{
+			Rectangle cell = grid.GetCellBounds(row, column);
+			MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + dy, 0);
+			Ui.Call(grid, "OnMouseDown", click);
+			Ui.Call(grid, "OnMouseUp", click);
+		}
+
+		[Fact]
+		public void HeaderClickSortsTheGridAndTheChangeOpensTheHighlightedRow()
+		{
+			frmMain main = Ui.Start(TransactionTests.Ledger);
+			MyDataGrid trans = (MyDataGrid)Ui.Find(main, "dataGridTransHdr");
+			Click(trans, 0, 2, -5);
+			Assert.Equal(new[] { "ICA", "Lön nov", "Okt", "Spara", "Storhandel" },
+				((DataView)trans.DataSource).Cast<DataRowView>().Select(r => Convert.ToString(r["Description"])));
+			Click(trans, 3, 2, 5);
+			string opened = null;
+			Ui.Expect("frmRegTransaction", f => { opened = Ui.Find(f, "txtDescription").Text; Ui.Click(f, "btnCancel"); });
+			((Button)Ui.Find(main, "btnShowChangeTransaction")).PerformClick();
+			Ui.Done();
+			Assert.Equal("Spara", opened);
 		}
 
 		[Fact]
@@ -36,7 +62,8 @@ namespace PrivEko.Tests
 			Press(main, "toolStripBtnFirst");
 			Assert.Equal(0, trans.CurrentRowIndex);
 
-			main.ActiveControl = accounts;
+			// A click on an account leaves the focus on its grid, not on the cell's editor.
+			Click(accounts, 0, 1, 5);
 			Press(main, "toolStripBtnNext");
 			Assert.Equal(1, accounts.CurrentRowIndex);
 			Assert.Equal(0, trans.CurrentRowIndex);

@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -50,6 +53,26 @@ namespace PrivEko.Tests
 		{
 			Control c = Ui.Find(form, name);
 			Assert.True(form.ClientRectangle.Contains(form.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), name);
+		}
+
+		/// <summary>A grid cell as the screen shows it.</summary>
+		static string Shown(Form form, string grid, int row, int column)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(200);
+			Application.DoEvents();
+			MyDataGrid dataGrid = (MyDataGrid)Ui.Find(form, grid);
+			Rectangle cell = dataGrid.RectangleToScreen(dataGrid.GetCellBounds(row, column));
+			using (Bitmap shot = new Bitmap(cell.Width, cell.Height))
+			using (MemoryStream png = new MemoryStream())
+			{
+				using (Graphics g = Graphics.FromImage(shot))
+				{
+					g.CopyFromScreen(cell.Location, Point.Empty, cell.Size);
+				}
+				shot.Save(png, ImageFormat.Png);
+				return Convert.ToBase64String(png.ToArray());
+			}
 		}
 
 		[Fact]
@@ -144,6 +167,7 @@ namespace PrivEko.Tests
 		{
 			frmMain main = Ui.Start(Ui.Seed);
 			string amount = null;
+			int lines = 0;
 			Ui.Expect("frmRegTransaction", f => { Ui.Type(f, "txtAmount", "100"); Ui.Click(f, "btnOK"); });
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.OK));
 			Ui.Expect("frmRegTransaction", f =>
@@ -163,7 +187,9 @@ namespace PrivEko.Tests
 				Ui.Click(f, "btnOK");
 			}, true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.OK));
-			Ui.Expect("frmRegTransaction", f => Ui.Click(f, "btnCancel"), true);
+			Ui.Expect("frmRegTransaction", f => f.BeginInvoke((Action)(() => ((RadioButton)Ui.Find(f, "radioButtonComplexExpense")).Checked = true)), true);
+			// The income becomes specification line 1, shown at once.
+			Ui.Expect("frmRegTransaction", f => { lines = ((MyDataGrid)Ui.Find(f, "dataGridExpenses")).VisibleRowCount; Ui.Click(f, "btnCancel"); }, true);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.No));
 			((Button)Ui.Find(main, "btnNewTransaction")).PerformClick();
 			Ui.Done();
@@ -171,6 +197,7 @@ namespace PrivEko.Tests
 			Assert.Equal("Beskrivning är töm\r\n\r\n'Belopp' måste vara negativ\r\n\r\n’Från konto’ är töm\r\n\r\n’Grupp’ är töm\r\n\r\n", Ui.Messages[0]);
 			Assert.Equal("50,00", amount);
 			Assert.Equal("’Till konto’ är töm\r\n\r\n’Grupp’ är töm\r\n\r\n", Ui.Messages[2]);
+			Assert.Equal(1, lines);
 			Assert.Empty(Ui.Data(main).Tables["Transactions"].Rows);
 		}
 
@@ -199,9 +226,15 @@ namespace PrivEko.Tests
 			((Button)Ui.Find(main, "btnDelTrans")).PerformClick();
 			Assert.Equal(3, Ui.Data(main).Tables["Transactions"].Select("TransId = 2").Length);
 			Select(main, "dataGridTransHdr", 3);
+			// Clicked as a user clicks it, with the focus on the button.
+			Button delete = (Button)Ui.Find(main, "btnDelTrans");
+			delete.Focus();
+			string bank = Shown(main, "dataGridAccounts", 0, 2);
 			Ui.Expect("MessageBox", Ui.Answer(DialogResult.Yes));
-			((Button)Ui.Find(main, "btnDelTrans")).PerformClick();
+			delete.PerformClick();
 			Ui.Done();
+			// The accounts grid shows Bank's new balance at once.
+			Assert.NotEqual(bank, Shown(main, "dataGridAccounts", 0, 2));
 			Assert.Equal("Vill Du ta bort denna Transaktion", Ui.Messages[0]);
 			Assert.Empty(Ui.Data(main).Tables["Transactions"].Select("TransId = 2"));
 			Assert.Equal(1200m, Ui.Balance(main, "Bank"));

@@ -39,7 +39,6 @@ namespace PrivEko {
 
 		private bool			ShowScrollBarInProgress;
 		private bool			inCurrentCellChanged;
-		private bool			repairing;
 
 		public MyDataGrid() {
 			VertScrollBar.Visible = true;
@@ -51,8 +50,18 @@ namespace PrivEko {
 			Leave += new EventHandler(MyDataGrid_Leave);
 
 			Paint += new System.Windows.Forms.PaintEventHandler(MyDataGrid_Paint);
+
+			ControlAdded += new ControlEventHandler(MyDataGrid_ControlAdded);
 		
 		} // MyDataGrid()
+
+		/// <summary>
+		/// The columns are read-only, so the focus that Mono gives a cell's editor on a click goes
+		/// back to the grid: the forms find the grid to act on as their ActiveControl.
+		/// </summary>
+		private void MyDataGrid_ControlAdded(object sender, ControlEventArgs e) {
+			e.Control.GotFocus += delegate { Focus(); };
+		} // MyDataGrid_ControlAdded()
 
 		public void InitializeMyDataGrid(Control prvCtrl, Control nxtCtrl, string SearchPrompt) {
 			PrevControl = prvCtrl;
@@ -73,6 +82,24 @@ namespace PrivEko {
 			} catch {
 			}
 		} // activateGrid()
+
+		/// <summary>
+		/// A header click sorts on that column. Mono's DataGrid looks the sorted column up by its
+		/// property and fails on a column bound to nothing, such as the width-0 Dummy column, so
+		/// such columns are bound to the clicked one first.
+		/// </summary>
+		protected override void OnMouseDown(MouseEventArgs e) {
+			HitTestInfo hit = HitTest(e.X, e.Y);
+			if (hit.Type == HitTestType.ColumnHeader) {
+				GridColumnStylesCollection columns = TableStyles[0].GridColumnStyles;
+				foreach (DataGridColumnStyle column in columns) {
+					if (column.MappingName == "") {
+						column.PropertyDescriptor = columns[hit.Column].PropertyDescriptor;
+					}
+				}
+			}
+			base.OnMouseDown(e);
+		} // OnMouseDown()
 
 		protected override void OnMouseUp(MouseEventArgs e) {
 			
@@ -166,6 +193,8 @@ namespace PrivEko {
 			if (IsHandleCreated) {
 				BeginInvoke(new MethodInvoker(repairGrid));
 			}
+			// Mono's grid repaints nothing when its list is reset with as many rows as before.
+			Invalidate();
 		} // dataModyfied()
 			
 		/// <summary>
@@ -193,11 +222,9 @@ namespace PrivEko {
 		private void repairGrid() {
 			// While the current cell changes the lock is held rightly.
 			FieldInfo locked = typeof(DataGrid).GetField("setting_current_cell", BindingFlags.Instance | BindingFlags.NonPublic);
-			if (locked != null && !inCurrentCellChanged && !repairing && (bool)locked.GetValue(this)) {
-				repairing = true;
+			if (locked != null && !inCurrentCellChanged && (bool)locked.GetValue(this)) {
 				locked.SetValue(this, false);
 				Rebind();
-				repairing = false;
 			}
 		} // repairGrid()
 

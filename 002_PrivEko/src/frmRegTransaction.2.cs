@@ -116,6 +116,8 @@ namespace PrivEko {
 			this.MaximizeBox = true;
 			editMode = 2;
 			dataGridExpenses.InitializeVerticalScrollBar();
+			// Under Mono the grid keeps the rows it had when its list changed while it was hidden.
+			dataGridExpenses.Rebind();
 			// Refreshed here because ListChanged is ignored until editMode is 2, so rows added
 			// before the switch are not yet counted.
 			txtTotalExpenseUpd();
