@@ -108,8 +108,10 @@ namespace PrivEko.Tests
 				Ui.Type(f, "txtDescription", "Storhandel");
 				Ui.Type(f, "txtAmount", "-300");
 				Ui.Type(f, "cmbFromAccountComplexExpense", "Bank");
-				Ui.Click(f, "btnNewExpense");
+				// Ändra/visa on the empty specification opens nothing.
+				Ui.Click(f, "btnChangeShowExpense");
 			});
+			Ui.Expect("frmRegTransaction", f => Ui.Click(f, "btnNewExpense"), true);
 			// Each new line is proposed with the amount not yet specified.
 			Ui.Expect("frmEditExpenseSpecRec", f =>
 			{
@@ -124,7 +126,13 @@ namespace PrivEko.Tests
 				Ui.Type(f, "cmbCategoryTxt", "Hyra"); Ui.Type(f, "txtDescription", "Hyra"); Ui.Type(f, "txtAmount", "-150");
 				Ui.Click(f, "btnOK");
 			});
-			Ui.Expect("frmRegTransaction", f => { Select(f, "dataGridExpenses", 0); Ui.Click(f, "btnMoveDown"); }, true);
+			int[] positions = null;
+			Ui.Expect("frmRegTransaction", f =>
+			{
+				positions = Ui.Get<DataView>(f, "dataViewExpenses").Cast<DataRowView>().Select(r => Convert.ToInt32(r["TransPos"])).ToArray();
+				Select(f, "dataGridExpenses", 0);
+				Ui.Click(f, "btnMoveDown");
+			}, true);
 			// The lines sum to -250, not -300.
 			Ui.Expect("frmRegTransaction", f =>
 			{
@@ -152,6 +160,7 @@ namespace PrivEko.Tests
 			((Button)Ui.Find(main, "btnNewTransaction")).PerformClick();
 			Ui.Done();
 
+			Assert.Equal(new[] { 1, 2 }, positions);
 			Assert.Equal(new[] { "-300,00", "-200,00", "0,00" }, proposed);
 			Assert.Equal(new[] { "Hyra", "Mat" }, order);
 			Assert.Equal("'Belopp' inte lika med 'Summa utläggspecifikation'\r\n\r\n", Ui.Messages[0]);

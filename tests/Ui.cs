@@ -170,10 +170,24 @@ namespace PrivEko.Tests
 			};
 		}
 
-		/// <summary>Clicks a button once the current timer tick has returned.</summary>
+		/// <summary>
+		/// Clicks a button once the current timer tick has returned. Mono keeps an exception of a
+		/// BeginInvoke call to itself, so it is kept here as the test's failure.
+		/// </summary>
 		public static void Click(Form form, string button)
 		{
-			form.BeginInvoke((Action)(() => ((Button)Find(form, button)).PerformClick()));
+			form.BeginInvoke((Action)(() =>
+			{
+				try
+				{
+					((Button)Find(form, button)).PerformClick();
+				}
+				catch (Exception ex)
+				{
+					Console.WriteLine("Click on " + button + " failed: " + ex);
+					failure = failure ?? ex;
+				}
+			}));
 		}
 
 		public static Control Find(Control parent, string name)

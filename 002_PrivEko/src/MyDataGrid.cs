@@ -229,6 +229,15 @@ namespace PrivEko {
 		} // repairGrid()
 
 		/// <summary>
+		/// -1 when the list is empty, as Windows gives it and the forms test for; Mono's DataGrid
+		/// gives 0.
+		/// </summary>
+		public new int CurrentRowIndex {
+			get { return ListManager != null && ListManager.Count == 0 ? -1 : base.CurrentRowIndex; }
+			set { base.CurrentRowIndex = value; }
+		} // CurrentRowIndex
+
+		/// <summary>
 		/// Binds the grid to its data source again, which rebuilds its rows from the list.
 		/// </summary>
 		public void Rebind() {
@@ -246,16 +255,21 @@ namespace PrivEko {
 
 		/// <summary>
 		/// The selection colours show whether the grid has focus: yellow on blue when focused, blue
-		/// on white when not. TableStyles must hold at least one style.
+		/// on white when not. TableStyles must hold at least one style. Mono paints with the grid's
+		/// own selection colours, so they follow the table style's.
 		/// </summary>
 		private void MyDataGrid_Enter(object sender, EventArgs e) {
 			TableStyles[0].SelectionBackColor = Color.Yellow;
 			TableStyles[0].SelectionForeColor = Color.Blue;
+			SelectionBackColor = TableStyles[0].SelectionBackColor;
+			SelectionForeColor = TableStyles[0].SelectionForeColor;
 		} // MyDataGrid_Enter()
 
 		private void MyDataGrid_Leave(object sender, EventArgs e) {
 			TableStyles[0].SelectionBackColor = Color.Blue;
 			TableStyles[0].SelectionForeColor = Color.White;
+			SelectionBackColor = TableStyles[0].SelectionBackColor;
+			SelectionForeColor = TableStyles[0].SelectionForeColor;
 		} // MyDataGrid_Leave()
 
 		/// <summary>
