@@ -71,16 +71,14 @@ namespace PrivEko.Tests
 			// The summaries' toolbars act on their focused grid in the same way.
 			Ui.Get<MenuItem>(main, "mnuTransPeriod").PerformClick();
 			frmPeriodSummary summary = Ui.Open<frmPeriodSummary>();
-			((DateTimePicker)Ui.Find(summary, "dateFrom")).Value = new DateTime(2026, 11, 1);
-			((DateTimePicker)Ui.Find(summary, "dateTo")).Value = new DateTime(2026, 11, 30);
+			TransactionTests.Period(summary);
 			MyDataGrid expenses = (MyDataGrid)Ui.Find(summary, "dataGridExpenses");
 			summary.ActiveControl = expenses;
 			Press(summary, "toolStripBtnLast");
 			Assert.Equal(2, expenses.CurrentRowIndex);
 			Ui.Get<MenuItem>(main, "mnuTransGroup").PerformClick();
 			frmCategorySummary groups = Ui.Open<frmCategorySummary>();
-			((DateTimePicker)Ui.Find(groups, "dateFrom")).Value = new DateTime(2026, 11, 1);
-			((DateTimePicker)Ui.Find(groups, "dateTo")).Value = new DateTime(2026, 11, 30);
+			TransactionTests.Period(groups);
 			MyDataGrid categories = (MyDataGrid)Ui.Find(groups, "dataGridExpenses");
 			groups.ActiveControl = categories;
 			Press(groups, "toolStripBtnNext");

@@ -294,7 +294,7 @@ namespace PrivEko.Tests
 			Assert.Equal(550m, Ui.Balance(main, "Kort"));
 		}
 
-		static void Period(Form form)
+		internal static void Period(Form form)
 		{
 			((DateTimePicker)Ui.Find(form, "dateFrom")).Value = new DateTime(2026, 11, 1);
 			((DateTimePicker)Ui.Find(form, "dateTo")).Value = new DateTime(2026, 11, 30);
