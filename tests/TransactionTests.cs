@@ -294,6 +294,53 @@ namespace PrivEko.Tests
 			Assert.Equal(550m, Ui.Balance(main, "Kort"));
 		}
 
+		static void Press(Form form, params string[] buttons)
+		{
+			foreach (string button in buttons)
+			{
+				((Button)Ui.Find(form, button)).PerformClick();
+			}
+		}
+
+		/// <summary>
+		/// On an empty list the change, show and delete buttons open and ask nothing, where the
+		/// row -1 they read threw before.
+		/// </summary>
+		[Fact]
+		public void ButtonsOnAnEmptyListOpenNothing()
+		{
+			frmMain main = Ui.Start(Ui.Seed);
+			bool asked = true;
+			Ui.Expect("frmRegTransaction", f =>
+			{
+				((RadioButton)Ui.Find(f, "radioButtonComplexExpense")).Checked = true;
+				Ui.Click(f, "btnDeleteExpense");
+			});
+			Ui.Expect("frmRegTransaction", f =>
+			{
+				asked = Application.OpenForms.Cast<Form>().Any(w => w.GetType().Name == "MessageBoxForm");
+				Ui.Click(f, "btnCancel");
+			}, true);
+			Press(main, "btnNewTransaction");
+			Ui.Done();
+			Assert.False(asked);
+
+			Press(main, "btnShowChangeTransaction", "btnDelTrans", "btnShowAccountTrans", "btnShowIncome", "btnShowTransfers");
+			Press(Ui.Open<frmAccountTrans>(), "btnShowChangeTransaction");
+			Press(Ui.Open<frmExpenseIncome>(), "btnShowChangeTransaction");
+			Press(Ui.Open<frmTransfers>(), "btnShowChangeTransaction");
+			Ui.Get<MenuItem>(main, "mnuTransPeriod").PerformClick();
+			Press(Ui.Open<frmPeriodSummary>(), "btnShowIncome", "btnShowExpenses", "btnShowTransfers");
+			Ui.Get<MenuItem>(main, "mnuTransGroup").PerformClick();
+			Press(Ui.Open<frmCategorySummary>(), "btnShowIncome", "btnShowExpenses", "btnShowTransfers");
+			Assert.Equal(6, Application.OpenForms.Count);
+			// A first run has no accounts.
+			main = Ui.Start(null);
+			Press(main, "btnShowAccountTrans");
+			Ui.Done();
+			Assert.Single(Application.OpenForms.Cast<Form>());
+		}
+
 		internal static void Period(Form form)
 		{
 			((DateTimePicker)Ui.Find(form, "dateFrom")).Value = new DateTime(2026, 11, 1);

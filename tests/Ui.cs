@@ -112,17 +112,16 @@ namespace PrivEko.Tests
 		static void Tick(object sender, EventArgs e)
 		{
 			Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal);
+			if (modal != null && (DateTime.Now - idleSince).TotalSeconds > 10)
+			{
+				failure = failure ?? new Exception("No step for " + modal.Name + " " + modal.Text);
+				Console.WriteLine(failure.Message + (modal.Name == "" ? " " + Get(modal, "msgbox_text") : ""));
+				modal.Dispose();
+			}
 			if (steps.Count == 0)
 			{
-				if (modal != null && (DateTime.Now - idleSince).TotalSeconds > 10)
-				{
-					failure = failure ?? new Exception("No step for " + modal.Name + " " + modal.Text);
-					Console.WriteLine(failure.Message + (modal.Name == "" ? " " + Get(modal, "msgbox_text") : ""));
-					modal.Dispose();
-				}
 				return;
 			}
-			idleSince = DateTime.Now;
 			Tuple<string, Action<Form>, bool> step = steps.Peek();
 			// Only the newest window is acted on, so a step never runs under a dialog still open.
 			seen.AddRange(Application.OpenForms.Cast<Form>().Where(f => f.Visible && !seen.Contains(f)).ToList());
@@ -132,6 +131,7 @@ namespace PrivEko.Tests
 			{
 				handled.Add(form);
 				steps.Dequeue();
+				idleSince = DateTime.Now;
 				try
 				{
 					step.Item2(form);

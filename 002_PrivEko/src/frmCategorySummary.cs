@@ -1044,13 +1044,16 @@ namespace PrivEko
 		private void ShowChangeTransactionIncome()
 		{
 			// Single quotes in the category text are doubled so the filter expression still
-			// parses. The caption below uses the raw text. CurrentRowIndex must point at a row,
-			// otherwise the indexer throws.
-			string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
-			string caption = ", " + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-			// The form shows itself when it is created, so the local variable is never used after
-			// this line.
-			frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Inkomst", filter, caption, -1);
+			// parses. The caption below uses the raw text. CurrentRowIndex is -1 when the list is
+			// empty, and then nothing opens.
+			if (this.dataGridIncome.CurrentRowIndex >= 0)
+			{
+				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
+				string caption = ", " + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
+				// The form shows itself when it is created, so the local variable is never used after
+				// this line.
+				frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Inkomst", filter, caption, -1);
+			}
 		}
 		#endregion ShowTransactionIncome
 		/// <summary>
@@ -1059,9 +1062,12 @@ namespace PrivEko
 		#region ShowTransactionExpenses
 		private void ShowChangeTransactionExpenses()
 		{
-			string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
-			string caption = ", " + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-			frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Utlägg", filter, caption, -1);
+			if (this.dataGridExpenses.CurrentRowIndex >= 0)
+			{
+				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
+				string caption = ", " + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
+				frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Utlägg", filter, caption, -1);
+			}
 		}
 		#endregion ShowTransactionExpenses
 		/// <summary>
@@ -1070,9 +1076,12 @@ namespace PrivEko
 		#region ShowTransactionTransfers
 		private void ShowChangeTransactionTransfers()
 		{
-			string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
-			string caption = ", " + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-			frmTransfers winTransfers = new frmTransfers(this.dsPrivEko, this.dsLog, filter, caption, -1);
+			if (this.dataGridTransfers.CurrentRowIndex >= 0)
+			{
+				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
+				string caption = ", " + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
+				frmTransfers winTransfers = new frmTransfers(this.dsPrivEko, this.dsLog, filter, caption, -1);
+			}
 		}
 		#endregion ShowTransactionTransfers
 		/// <summary>

@@ -277,9 +277,12 @@ namespace PrivEko
 		private void ShowChangeTransaction()
 		{
 			// The row is read through the view, since CurrentRowIndex indexes the sorted, filtered
-			// view and not the table.
-			new frmRegTransaction(Convert.ToInt32(dataViewExpenseIncome[dataGrid.CurrentRowIndex]["TransId"]),
-				Convert.ToInt32(dataViewExpenseIncome[dataGrid.CurrentRowIndex]["TransPos"]), dataGrid, dsPrivEko, dsLog);
+			// view and not the table. It is -1 when the list is empty.
+			if (dataGrid.CurrentRowIndex >= 0)
+			{
+				new frmRegTransaction(Convert.ToInt32(dataViewExpenseIncome[dataGrid.CurrentRowIndex]["TransId"]),
+					Convert.ToInt32(dataViewExpenseIncome[dataGrid.CurrentRowIndex]["TransPos"]), dataGrid, dsPrivEko, dsLog);
+			}
 		}
 
 		/// <summary>

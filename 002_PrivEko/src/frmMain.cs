@@ -1672,8 +1672,11 @@ namespace PrivEko
 		private void ShowAccountTrans()
 		{
 			// The grid is bound to dataViewAccounts, so its current row index addresses the same
-			// row in that sorted view.
-			new PrivEko.frmAccountTrans(dsPrivEko, dsLog, Convert.ToString(dataViewAccounts[dataGridAccounts.CurrentRowIndex]["Account"]), -1);
+			// row in that sorted view. It is -1 when the list is empty.
+			if (dataGridAccounts.CurrentRowIndex >= 0)
+			{
+				new PrivEko.frmAccountTrans(dsPrivEko, dsLog, Convert.ToString(dataViewAccounts[dataGridAccounts.CurrentRowIndex]["Account"]), -1);
+			}
 		}
 
 		private void dataGridAccounts_DoubleClick(object sender, System.EventArgs e)
@@ -1698,8 +1701,12 @@ namespace PrivEko
 
 		private void ShowChangeTransaction()
 		{
-			new PrivEko.frmRegTransaction(Convert.ToInt32(dataViewTransactions[dataGridTransHdr.CurrentRowIndex]["TransId"]),
-				0, dataGridTransHdr, dsPrivEko, dsLog);
+			// CurrentRowIndex is -1 when the list is empty.
+			if (dataGridTransHdr.CurrentRowIndex >= 0)
+			{
+				new PrivEko.frmRegTransaction(Convert.ToInt32(dataViewTransactions[dataGridTransHdr.CurrentRowIndex]["TransId"]),
+					0, dataGridTransHdr, dsPrivEko, dsLog);
+			}
 		}
 
 		private void mnuAbout_Click(object sender, System.EventArgs e)
@@ -1729,11 +1736,11 @@ namespace PrivEko
 
 		/// <summary>
 		/// Deletes every row sharing the selected TransId and takes each row's Amount back out of
-		/// its account. Rows without an Account leave balances untouched.
+		/// its account. Rows without an Account leave balances untouched. An empty list asks nothing.
 		/// </summary>
 		private void DeleteTrancaction()
 		{
-			if (MessageBox.Show(this, "Vill Du ta bort denna Transaktion", "Privat Ekonomi",
+			if (dataGridTransHdr.CurrentRowIndex >= 0 && MessageBox.Show(this, "Vill Du ta bort denna Transaktion", "Privat Ekonomi",
 				MessageBoxButtons.YesNo, MessageBoxIcon.Question,
 				MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{

@@ -1118,12 +1118,15 @@ namespace PrivEko
 
 		/// <summary>
 		/// CurrentRowIndex is used as an index into the view, which relies on the grid showing the
-		/// view's rows in the view's own sort order. TransId and TransPos together identify the
-		/// transaction to open.
+		/// view's rows in the view's own sort order; it is -1 when the list is empty. TransId and
+		/// TransPos together identify the transaction to open.
 		/// </summary>
 		private void ShowChangeTransactionIncome()
 		{
-			new frmRegTransaction(System.Convert.ToInt32(dataViewIncome[dataGridIncome.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewIncome[dataGridIncome.CurrentRowIndex]["TransPos"]), dataGridIncome, dsPrivEko, dsLog);
+			if (dataGridIncome.CurrentRowIndex >= 0)
+			{
+				new frmRegTransaction(System.Convert.ToInt32(dataViewIncome[dataGridIncome.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewIncome[dataGridIncome.CurrentRowIndex]["TransPos"]), dataGridIncome, dsPrivEko, dsLog);
+			}
 		}
         
 		/// <summary>
@@ -1131,7 +1134,10 @@ namespace PrivEko
 		/// </summary>
 		private void ShowChangeTransactionExpenses()
 		{
-			new frmRegTransaction(System.Convert.ToInt32(dataViewExpenses[dataGridExpenses.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewExpenses[dataGridExpenses.CurrentRowIndex]["TransPos"]), dataGridExpenses, dsPrivEko, dsLog);
+			if (dataGridExpenses.CurrentRowIndex >= 0)
+			{
+				new frmRegTransaction(System.Convert.ToInt32(dataViewExpenses[dataGridExpenses.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewExpenses[dataGridExpenses.CurrentRowIndex]["TransPos"]), dataGridExpenses, dsPrivEko, dsLog);
+			}
 		}
   
         /// <summary>
@@ -1139,7 +1145,10 @@ namespace PrivEko
         /// </summary>
         private void ShowChangeTransactionTransfers()
         {
-            new frmRegTransaction(System.Convert.ToInt32(dataViewTransfers[dataGridTransfers.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewTransfers[dataGridTransfers.CurrentRowIndex]["TransPos"]), dataGridTransfers, dsPrivEko, dsLog);
+            if (dataGridTransfers.CurrentRowIndex >= 0)
+            {
+                new frmRegTransaction(System.Convert.ToInt32(dataViewTransfers[dataGridTransfers.CurrentRowIndex]["TransId"]), System.Convert.ToInt32(dataViewTransfers[dataGridTransfers.CurrentRowIndex]["TransPos"]), dataGridTransfers, dsPrivEko, dsLog);
+            }
         }
 
         private void pictureBox1_Click(object sender, System.EventArgs e)

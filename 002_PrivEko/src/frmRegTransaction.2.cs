@@ -939,7 +939,8 @@ namespace PrivEko {
 
         private void DeleteExpeneSpecification()
         {
-            if (MessageBox.Show(this, "Vill Du ta bort denna utläggsspecifikation", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+            // CurrentRowIndex is -1 when the grid is empty; then nothing is asked or deleted.
+            if (dataGridExpenses.CurrentRowIndex >= 0 && MessageBox.Show(this, "Vill Du ta bort denna utläggsspecifikation", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
                 // The previous row is selected after the delete so that a row stays selected,
                 // except at index 0.

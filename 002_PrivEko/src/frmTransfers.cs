@@ -293,8 +293,11 @@ namespace PrivEko
 		private void ShowChangeTransaction()
 		{
 			// The row is read through the view, since CurrentRowIndex indexes the sorted, filtered
-			// view and not the table.
-			frmRegTransaction frmReg = new frmRegTransaction(Convert.ToInt32(dataViewTransfers[dataGrid.CurrentRowIndex]["TransId"]), 0, dataGrid , dsPrivEko, dsLog);
+			// view and not the table. It is -1 when the list is empty.
+			if (dataGrid.CurrentRowIndex >= 0)
+			{
+				frmRegTransaction frmReg = new frmRegTransaction(Convert.ToInt32(dataViewTransfers[dataGrid.CurrentRowIndex]["TransId"]), 0, dataGrid , dsPrivEko, dsLog);
+			}
 		}
 
 		/// <summary>
