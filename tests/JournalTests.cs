@@ -21,6 +21,10 @@ namespace PrivEko.Tests
 			Ui.Expect("frmEditCategory", f => { Ui.Type(f, "txtCategoryTxt", "Bensin"); Ui.Click(f, "btnOK"); });
 			((Button)Ui.Find(Ui.Open<frmGrupps>(), "btnNew")).PerformClick();
 			Ui.NewTransaction(main, "radioButtonSimpleExpense", new DateTime(2026, 11, 5), "Tanka", "-400", "Bank", "Bensin", null);
+			// Only the type changes: the replay renames no transaction.
+			((MyDataGrid)Ui.Find(Ui.Open<frmGrupps>(), "dataGrid")).selectGridRow(0);
+			Ui.Expect("frmEditCategory", f => { Ui.Type(f, "cmbCategoryTyp", "Inkomst"); Ui.Click(f, "btnOK"); });
+			((Button)Ui.Find(Ui.Open<frmGrupps>(), "btnChange")).PerformClick();
 			Ui.Done();
 
 			// The program is killed: nothing is closed, the journal stays.
@@ -30,13 +34,13 @@ namespace PrivEko.Tests
 			DataSet saved = new DataSet();
 			saved.ReadXml(Ui.Ledger);
 			Assert.Single(saved.Tables["Accounts"].Select("Account = 'Spar'"));
-			Assert.Single(saved.Tables["Category"].Select("CategoryTxt = 'Bensin'"));
+			Assert.Equal("Inkomst", Assert.Single(saved.Tables["Category"].Select("CategoryTxt = 'Bensin'"))["CategoryTyp"]);
 			Assert.Single(saved.Tables["Transactions"].Select("Description = 'Tanka'"));
 			Assert.Equal(600m, Ui.Balance(main, "Bank"));
 			Assert.Equal(1, Ui.Data(main).Tables["Config"].Rows[0]["MaxTransId"]);
 
 			// The counter came back too, so the next transaction takes a new TransId.
-			Ui.NewTransaction(main, "radioButtonSimpleExpense", new DateTime(2026, 11, 6), "Tanka igen", "-100", "Bank", "Bensin", null);
+			Ui.NewTransaction(main, "radioButtonSimpleExpense", new DateTime(2026, 11, 6), "Tanka igen", "-100", "Bank", "Mat", null);
 			Ui.Done();
 			Assert.Equal(2, Ui.Data(main).Tables["Transactions"].Rows.Count);
 			Assert.Equal(500m, Ui.Balance(main, "Bank"));

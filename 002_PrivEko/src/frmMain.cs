@@ -1845,12 +1845,16 @@ namespace PrivEko
 						// filter string.
 						dv.RowFilter = "CategoryTxt = '" + Convert.ToString(dr["OldCategoryTxt"]).Replace("'", "''") + "'";
 						// Each assignment moves the row out of the filtered view, so Count falls
-						// and the loop ends once no row holds the old name. Transactions are
-						// renamed before the category row, whose key is still looked up by the old
-						// text.
-						while (dv.Count > 0)
+						// and the loop ends once no row holds the old name. It runs only when the
+						// name changed: an unchanged name keeps the row in the view. Transactions
+						// are renamed before the category row, whose key is still looked up by the
+						// old text.
+						if (Convert.ToString(dr["OldCategoryTxt"]) != Convert.ToString(dr["CategoryTxt"]))
 						{
-							dv[0]["CategoryTxt"] = Convert.ToString(dr["CategoryTxt"]);
+							while (dv.Count > 0)
+							{
+								dv[0]["CategoryTxt"] = Convert.ToString(dr["CategoryTxt"]);
+							}
 						}
 						dr1 = dsPrivEko.Tables["Category"].Rows.Find(Convert.ToString(dr["OldCategoryTxt"]));
 						dr1["CategoryTyp"] = dr["CategoryTyp"];
@@ -1869,22 +1873,25 @@ namespace PrivEko
 					case "Upd_Account":
 						dv = dsPrivEko.Tables["Transactions"].DefaultView;
 						// A renamed account is replaced in all three account columns of the
-						// transactions: Account, AccountFrom and AccountTo. Then its own row gets
-						// the new name and the logged balance.
-						dv.RowFilter = "Account = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
-						while (dv.Count > 0)
+						// transactions: Account, AccountFrom and AccountTo, when the name changed.
+						// Then its own row gets the new name and the logged balance.
+						if (Convert.ToString(dr["OldAccount"]) != Convert.ToString(dr["Account"]))
 						{
-							dv[0]["Account"] = Convert.ToString(dr["Account"]);
-						}
-						dv.RowFilter = "AccountFrom = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
-						while (dv.Count > 0)
-						{
-							dv[0]["AccountFrom"] = Convert.ToString(dr["Account"]);
-						}
-						dv.RowFilter = "AccountTo = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
-						while (dv.Count > 0)
-						{
-							dv[0]["AccountTo"] = Convert.ToString(dr["Account"]);
+							dv.RowFilter = "Account = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
+							while (dv.Count > 0)
+							{
+								dv[0]["Account"] = Convert.ToString(dr["Account"]);
+							}
+							dv.RowFilter = "AccountFrom = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
+							while (dv.Count > 0)
+							{
+								dv[0]["AccountFrom"] = Convert.ToString(dr["Account"]);
+							}
+							dv.RowFilter = "AccountTo = '" + Convert.ToString(dr["OldAccount"]).Replace("'", "''") + "'";
+							while (dv.Count > 0)
+							{
+								dv[0]["AccountTo"] = Convert.ToString(dr["Account"]);
+							}
 						}
 						dr1 = dsPrivEko.Tables["Accounts"].Rows.Find(Convert.ToString(dr["OldAccount"]));
 						dr1["Account"] = dr["Account"];
