@@ -114,9 +114,7 @@ namespace PrivEko {
 					if(Convert.ToInt32(findTransResult[i]["TransPos"]) == 0) {
 						dateTimePickerDate.Value = Convert.ToDateTime(findTransResult[i]["TransDate"]);
 						txtDescription.Text = Convert.ToString(findTransResult[i]["Description"]);
-						// The amount is read from index 0, not from i. It is correct only when the
-						// header row comes first in the result.
-						txtAmount.Text = Convert.ToDecimal(findTransResult[0]["Amount"]).ToString("N");
+						txtAmount.Text = Convert.ToDecimal(findTransResult[i]["Amount"]).ToString("N");
 						txtTotalExpense.Text = txtAmount.Text;
 						// Total and amount are equal here, so the difference always starts at
 						// 0.00.
@@ -161,9 +159,8 @@ namespace PrivEko {
 							trn["Amount"] = Convert.ToDecimal(findTransResult[i]["Amount"]);
 							dsExpenses2.Tables["tmpExpenses"].Rows.Add(trn);
 						} else {
-							// This reads the account from index 0 but the amount from index i, so
-							// the account is correct only when the header row is first.
-							Load_cmbAccount(cmbFromAccountComplexExpense, Convert.ToString(findTransResult[0]["Account"]));
+							// The row with an account is the header: it holds the account and amount.
+							Load_cmbAccount(cmbFromAccountComplexExpense, Convert.ToString(findTransResult[i]["Account"]));
 							txtAmount.Text = Convert.ToDecimal(findTransResult[i]["Amount"]).ToString("N");
 							txtTotalExpense.Text = txtAmount.Text;
 							txtDiff.Text = Convert.ToDecimal(0).ToString("N");
