@@ -308,14 +308,19 @@ namespace PrivEko
 		}
 
 		/// <summary>
-		/// An unparsable amount blocks closing. Otherwise the Closing handler asks about unsaved
-		/// changes.
+		/// An unparsable amount blocks closing: the button's DialogResult, which would close the
+		/// dialog after this handler, is taken back. Otherwise the Closing handler asks about
+		/// unsaved changes.
 		/// </summary>
 		private void btnCancel_Click(object sender, System.EventArgs e)
 		{
 			if (AmountFormatOK())
 			{
 				Close();
+			}
+			else
+			{
+				DialogResult = DialogResult.None;
 			}
 		}
 
