@@ -50,9 +50,11 @@ namespace PrivEko
 				FindWinNr = dsLog.Tables["FindWin"].Rows.Count - 1;
 				dsLog.WriteXml(System.Windows.Forms.Application.StartupPath + "\\PrivEko.Log.xml");
 			}
-			// Runs after the start position is chosen; the Manual start position set by the
-			// designer code is applied only when the next block has set none.
+			// Runs after the start position is chosen, so the Move events of Left and Top are not
+			// yet handled; the designer code sets Manual, so the chosen position is set again.
+			FormStartPosition startPosition = StartPosition;
 			InitializeComponent();
+			StartPosition = startPosition;
 			this.Text = "Private Ekonomi: Sök '" + What + "'";
 		    dataGrid = DataGrid;
 			txtInputText.Text = SearchText;
