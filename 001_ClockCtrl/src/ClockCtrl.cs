@@ -250,12 +250,14 @@ namespace ClockCtrl {
 
             int hour, minute;
             double second;
+            // The time is read once, so a paint as the minute or hour rolls over gets one time.
+            DateTime now = DateTime.Now;
             // Hours are reduced to 0-11 so 12 and 0 both land at the top of the dial.
-            hour = DateTime.Now.Hour % 12;
-            minute = DateTime.Now.Minute;
+            hour = now.Hour % 12;
+            minute = now.Minute;
             // Milliseconds are folded in so the second hand sweeps smoothly between whole seconds
             // when several updates per second are set.
-            second = DateTime.Now.Second + DateTime.Now.Millisecond / 1000.0;
+            second = now.Second + now.Millisecond / 1000.0;
             drawFace(e);
             // The hour hand uses the same 60-step dial as the minute hand, so hours are scaled by
             // 5 and drift with minutes and seconds. Example: 3:30:00 gives 15 + 2.5 + 0 = 17.5
@@ -282,9 +284,10 @@ namespace ClockCtrl {
 			string cstr;
 
 			Pen p = new Pen(p_ClockBorderColor, faceLineWidth);
+			SolidBrush faceBrush = new SolidBrush(p_ClockFaceColor);
 
 			// Paint the face background
-            e.Graphics.FillEllipse(new SolidBrush(p_ClockFaceColor),
+            e.Graphics.FillEllipse(faceBrush,
 				clockCenterX - clockRadius, 
 				clockCenterY - clockRadius, 
 				clockDiameter, 
@@ -320,6 +323,10 @@ namespace ClockCtrl {
 			e.Graphics.DrawString(cstr, f, b,
 				clockCenterX - s/2, 
 				(float)(clockCenterY + clockRadius * COPYRIGHT_TEXT_LOCATION));
+			p.Dispose();
+			faceBrush.Dispose();
+			f.Dispose();
+			b.Dispose();
 		}
 
 		private void drawScale(PaintEventArgs e, int minute) {
@@ -349,6 +356,7 @@ namespace ClockCtrl {
 			Pen p = new Pen(p_ClockScaleColor, lineWidth);
 
 			e.Graphics.DrawLine(p, x1, y1, x2, y2);
+			p.Dispose();
 		}
 
 		/// <summary>
@@ -383,7 +391,9 @@ namespace ClockCtrl {
 				pList[i*2+1].Y = y-(int)(radius * 0.385 * Math.Cos(radFactor*i+Math.PI*2.0/10));
 				
 			}
-			e.Graphics.FillPolygon(new SolidBrush(p_ClockScaleColor), pList);
+			SolidBrush b = new SolidBrush(p_ClockScaleColor);
+			e.Graphics.FillPolygon(b, pList);
+			b.Dispose();
 		}
 
 		/// <summary>
@@ -415,6 +425,8 @@ namespace ClockCtrl {
 
 			// The label is centred on its dial position by subtracting half its measured size.
 			e.Graphics.DrawString(s, f, b, x - labelWidth/2, y - labelHeight/2);
+			f.Dispose();
+			b.Dispose();
 		}
 
 		private void drawHour(PaintEventArgs e, double hour) {
@@ -427,11 +439,14 @@ namespace ClockCtrl {
 			e.Graphics.DrawLine(p, clockCenterX, clockCenterY, x, y);
 
 			// Draw the hour hand center
-			e.Graphics.FillEllipse(new SolidBrush(p_ClockHourHandColor),
+			SolidBrush b = new SolidBrush(p_ClockHourHandColor);
+			e.Graphics.FillEllipse(b,
 				clockCenterX - hourCenterSize/2, 
 				clockCenterY - hourCenterSize/2, 
 				hourCenterSize, 
 				hourCenterSize);
+			p.Dispose();
+			b.Dispose();
 		}
 
 		private void drawMinute(PaintEventArgs e, double minute) {
@@ -444,11 +459,14 @@ namespace ClockCtrl {
 			e.Graphics.DrawLine(p, clockCenterX, clockCenterY, x, y);
 
 			// Draw the minute hand center
-			e.Graphics.FillEllipse(new SolidBrush(p_ClockMinuteHandColor),
+			SolidBrush b = new SolidBrush(p_ClockMinuteHandColor);
+			e.Graphics.FillEllipse(b,
 				clockCenterX - minuteCenterSize/2, 
 				clockCenterY - minuteCenterSize/2, 
 				minuteCenterSize, 
 				minuteCenterSize);
+			p.Dispose();
+			b.Dispose();
 		}
 
 		/// <summary>
@@ -463,7 +481,8 @@ namespace ClockCtrl {
 			y = clockCenterY - (int)(secondHandLength*Math.Cos(secondRad*second));
 
 			// Draw the second hand center
-			e.Graphics.FillEllipse(new SolidBrush(p_ClockSecondHandColor),
+			SolidBrush b = new SolidBrush(p_ClockSecondHandColor);
+			e.Graphics.FillEllipse(b,
 				clockCenterX - secondCenterSize/2, 
 				clockCenterY - secondCenterSize/2, 
 				secondCenterSize, 
@@ -471,6 +490,8 @@ namespace ClockCtrl {
 
 			// Draw the second hand
 			e.Graphics.DrawLine(p, clockCenterX, clockCenterY, x, y);
+			p.Dispose();
+			b.Dispose();
 		}
 
 		/// <summary>
