@@ -42,7 +42,7 @@ namespace PrivEko {
 			btnCancel.Location = new System.Drawing.Point(this.Width/3*2-btnCancel.Size.Width, panelSimpleExpenseIncome.Location.Y+panelSimpleExpenseIncome.Size.Height+6);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
-			editMode = 1;
+			editMode = Const.EDIT_MODE_SIMPLE_EXPENSE;
 		}
 
 		/// <summary>
@@ -66,7 +66,7 @@ namespace PrivEko {
 			btnCancel.Location = new System.Drawing.Point(this.Width/3*2-btnCancel.Size.Width, panelSimpleExpenseIncome.Location.Y+panelSimpleExpenseIncome.Size.Height+6);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
-			editMode = 3;
+			editMode = Const.EDIT_MODE_INCOME;
 		}
 
 		/// <summary>
@@ -89,7 +89,7 @@ namespace PrivEko {
 			btnCancel.Location = new System.Drawing.Point(this.Width/3*2-btnCancel.Size.Width, panelSimpleExpenseIncome.Location.Y+panelSimpleExpenseIncome.Size.Height+6);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
-			editMode = 4;
+			editMode = Const.EDIT_MODE_TRANSFER;
 		}
 
 		/// <summary>
@@ -114,12 +114,12 @@ namespace PrivEko {
 			btnCancel.Location = new System.Drawing.Point(this.Width/3*2-btnCancel.Size.Width, panelComplexExpense.Location.Y+panelComplexExpense.Size.Height+6);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
 			this.MaximizeBox = true;
-			editMode = 2;
+			editMode = Const.EDIT_MODE_COMPLEX_EXPENSE;
 			dataGridExpenses.InitializeVerticalScrollBar();
 			// Under Mono the grid keeps the rows it had when its list changed while it was hidden.
 			dataGridExpenses.Rebind();
-			// Refreshed here because ListChanged is ignored until editMode is 2, so rows added
-			// before the switch are not yet counted.
+			// Refreshed here because ListChanged is ignored until editMode is
+			// EDIT_MODE_COMPLEX_EXPENSE, so rows added before the switch are not yet counted.
 			txtTotalExpenseUpd();
 		}
 
@@ -164,7 +164,7 @@ namespace PrivEko {
                 {
                     // From complex: no prompt when there are 0 or 1 items. A single item's
                     // category carries over. The amount stays negative in both modes.
-                    case 2: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count <= 1 || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_COMPLEX_EXPENSE: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count <= 1 || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             {
                                 if (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 1)
                                 {
@@ -183,7 +183,7 @@ namespace PrivEko {
                                 radioButtonComplexExpense.Checked = true;
                             }
                         break;
-                    case 3: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_INCOME: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             {
                                 Load_cmbCategoryTxt("", "Utlägg");
                                 Load_cmbAccount(cmbFromAccount, cmbToAccount.Text);
@@ -200,7 +200,7 @@ namespace PrivEko {
                         break;
                     // Transfers already use a negative amount and the from account, so only the
                     // category list changes.
-                    case 4: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_TRANSFER: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Enkel utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             {
                                 Load_cmbCategoryTxt("", "Utlägg");
                                 changeScreenToSimpleExpense();
@@ -226,7 +226,7 @@ namespace PrivEko {
                 {
                     // From simple: the current category, description and amount become item 1,
                     // unless all three are blank or zero.
-                    case 1: dsExpenses2.Tables["tmpExpenses"].Clear();
+                    case Const.EDIT_MODE_SIMPLE_EXPENSE: dsExpenses2.Tables["tmpExpenses"].Clear();
 							if(cmbCategoryTxt.Text != "" || txtDescription.Text != "" || Convert.ToDecimal(txtAmount.Text) != 0) {
 								DataRow trn = dsExpenses2.Tables["tmpExpenses"].NewRow();
 								trn["TransPos"] = 1;
@@ -239,7 +239,7 @@ namespace PrivEko {
 							changeScreenToComplexExpense();
 							recordChanged = true;
                         break;
-                    case 3: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Komplex utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_INCOME: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Komplex utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 							{
 								// The sign is flipped before the item row is built, so the item
 								// gets the negative expense amount. The income category is not
@@ -263,7 +263,7 @@ namespace PrivEko {
 								radioButtonIncome.Checked = true;
 							}
 						break;
-                    case 4: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Komplex utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_TRANSFER: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Komplex utlägg’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 							{
 								dsExpenses2.Tables["tmpExpenses"].Clear();
 								if(cmbCategoryTxt.Text != "" || txtDescription.Text != "" || Convert.ToDecimal(txtAmount.Text) != 0) {
@@ -295,7 +295,7 @@ namespace PrivEko {
                 ctrlInitializationInProgress = true;
                 switch (editMode)
                 {
-                    case 1: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_SIMPLE_EXPENSE: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             {
 								txtAmount.Text = (-Convert.ToDecimal(txtAmount.Text)).ToString("N");
 								Load_cmbAccount(cmbToAccount, cmbFromAccount.Text);
@@ -310,7 +310,7 @@ namespace PrivEko {
                         break;
                     // No prompt when there are no items, or a single item with no category. The &&
                     // binds tighter than ||, which gives exactly that grouping.
-                    case 2: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 0 || (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 1 && Convert.ToString(dsExpenses2.Tables["tmpExpenses"].Rows[0]["CategoryTxt"]) == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes))
+                    case Const.EDIT_MODE_COMPLEX_EXPENSE: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 0 || (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 1 && Convert.ToString(dsExpenses2.Tables["tmpExpenses"].Rows[0]["CategoryTxt"]) == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes))
 							{
 								txtAmount.Text = (-Convert.ToDecimal(txtAmount.Text)).ToString("N");
 								Load_cmbAccount(cmbToAccount, cmbFromAccountComplexExpense.Text);
@@ -323,7 +323,7 @@ namespace PrivEko {
                                 radioButtonComplexExpense.Checked = true;
                             }
                         break;
-                    case 4: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_TRANSFER: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Inkomst’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 							{
 								txtAmount.Text = (-Convert.ToDecimal(txtAmount.Text)).ToString("N");
                                 Load_cmbAccount(cmbToAccount, cmbFromAccount.Text);
@@ -348,7 +348,7 @@ namespace PrivEko {
                 ctrlInitializationInProgress = true;
                 switch (editMode)
                 {
-                    case 1: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_SIMPLE_EXPENSE: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
                             {
                                 Load_cmbCategoryTxt("", "Överföring");
                                 Load_cmbAccount(cmbToAccount, "");
@@ -360,7 +360,7 @@ namespace PrivEko {
                                 radioButtonSimpleExpense.Checked = true;
                             }
                         break;
-                    case 2: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 0 || (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 1 && Convert.ToString(dsExpenses2.Tables["tmpExpenses"].Rows[0]["CategoryTxt"]) == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes))
+                    case Const.EDIT_MODE_COMPLEX_EXPENSE: if (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 0 || (dsExpenses2.Tables["tmpExpenses"].Rows.Count == 1 && Convert.ToString(dsExpenses2.Tables["tmpExpenses"].Rows[0]["CategoryTxt"]) == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes))
                             {
                                 Load_cmbCategoryTxt("", "Överföring");
                                 Load_cmbAccount(cmbFromAccount, cmbFromAccountComplexExpense.Text);
@@ -372,7 +372,7 @@ namespace PrivEko {
                                 radioButtonComplexExpense.Checked = true;
                             }
                         break;
-                    case 3: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
+                    case Const.EDIT_MODE_INCOME: if (cmbCategoryTxt.Text == "" || MessageBox.Show(this, "Vill du ändra transaktionstyp till ’Överföring’, information kommer att förloras", "Privat Ekonomi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
 							{
                                 Load_cmbCategoryTxt("", "Överföring");
                                 txtAmount.Text = (-Convert.ToDecimal(txtAmount.Text)).ToString("N");
@@ -443,7 +443,7 @@ namespace PrivEko {
             if(!AmountFormatOK()) return(false);
             switch (editMode)
             {
-                case 1: if (txtDescription.Text.Trim() == "")
+                case Const.EDIT_MODE_SIMPLE_EXPENSE: if (txtDescription.Text.Trim() == "")
                         {
                             s += "Beskrivning är töm" + "\r\n" + "\r\n";
                             recordOK = false;
@@ -464,7 +464,7 @@ namespace PrivEko {
                             recordOK = false;
                         }
                         break;
-                case 2: if (txtDescription.Text.Trim() == "")
+                case Const.EDIT_MODE_COMPLEX_EXPENSE: if (txtDescription.Text.Trim() == "")
                         {
                             s += "Beskrivning är töm" + "\r\n" + "\r\n";
                             recordOK = false;
@@ -522,7 +522,7 @@ namespace PrivEko {
                             recordOK = false;
                         }
                         break;
-                case 3: if (txtDescription.Text.Trim() == "")
+                case Const.EDIT_MODE_INCOME: if (txtDescription.Text.Trim() == "")
                         {
                             s += "Beskrivning är töm" + "\r\n" + "\r\n";
                             recordOK = false;
@@ -543,7 +543,7 @@ namespace PrivEko {
                             recordOK = false;
                         }
                         break;
-                case 4: if (txtDescription.Text.Trim() == "")
+                case Const.EDIT_MODE_TRANSFER: if (txtDescription.Text.Trim() == "")
                         {
                             s += "Beskrivning är töm" + "\r\n" + "\r\n";
                             recordOK = false;
@@ -614,7 +614,7 @@ namespace PrivEko {
         private void txtAmount_Leave(object sender, System.EventArgs e)
         {
             AmountFormatOK();
-            if (editMode == 2)
+            if (editMode == Const.EDIT_MODE_COMPLEX_EXPENSE)
             {
                 // The difference is recomputed after formatting, because txtTotalExpense is
                 // unaffected by the amount box.
@@ -671,7 +671,7 @@ namespace PrivEko {
             }
             switch(editMode)
             {
-                case 1: // Simple expense
+                case Const.EDIT_MODE_SIMPLE_EXPENSE:
                     rc = dsPrivEko.Tables["Accounts"].Rows.Find(cmbFromAccount.Text);
                     rc["Amount"] = Convert.ToDecimal(rc["Amount"]) + Convert.ToDecimal(txtAmount.Text);
                     rl = dsLog.Tables["Log"].NewRow();
@@ -703,7 +703,7 @@ namespace PrivEko {
                     rl["TransTyp"] = "Utlägg";
                     dsLog.Tables["Log"].Rows.Add(rl);
                     break;
-                case 2: // Complex expense
+                case Const.EDIT_MODE_COMPLEX_EXPENSE:
                     rc = dsPrivEko.Tables["Accounts"].Rows.Find(cmbFromAccountComplexExpense.Text);
                     rc["Amount"] = Convert.ToDecimal(rc["Amount"]) + Convert.ToDecimal(txtAmount.Text);
                     rl = dsLog.Tables["Log"].NewRow();
@@ -720,7 +720,7 @@ namespace PrivEko {
                     r["Amount"] = Convert.ToDecimal(txtAmount.Text);
                     r["Description"] = txtDescription.Text;
                     // UpdDate is stored as a string in this branch and the branches below it, but
-                    // as a DateTime in case 1. The log reads it back through Convert.ToDateTime.
+                    // as a DateTime for a simple expense. The log reads it back through Convert.ToDateTime.
                     r["UpdDate"] = DateTime.Now.ToString();
                     r["TransTyp"] = "Utlägg";
                     dsPrivEko.Tables["Transactions"].Rows.Add(r);
@@ -763,7 +763,7 @@ namespace PrivEko {
                         dsLog.Tables["Log"].Rows.Add(rl);
                     }
                     break;
-                case 3: // Income
+                case Const.EDIT_MODE_INCOME:
                     rc = dsPrivEko.Tables["Accounts"].Rows.Find(cmbToAccount.Text);
                     rc["Amount"] = Convert.ToDecimal(rc["Amount"]) + Convert.ToDecimal(txtAmount.Text);
                     rl = dsLog.Tables["Log"].NewRow();
@@ -795,7 +795,7 @@ namespace PrivEko {
                     rl["TransTyp"] = "Inkomst";
                     dsLog.Tables["Log"].Rows.Add(rl);
                     break;
-                case 4: // Transfer
+                case Const.EDIT_MODE_TRANSFER:
                     rc = dsPrivEko.Tables["Accounts"].Rows.Find(cmbFromAccount.Text);
                     // The amount is negative, so the from account decreases and the to account
                     // increases by the same value. For example, -300 posts -300 and +300.
@@ -980,7 +980,7 @@ namespace PrivEko {
 
         private void dataViewExpense_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
         {
-            if (!suspendEvents && editMode == 2)
+            if (!suspendEvents && editMode == Const.EDIT_MODE_COMPLEX_EXPENSE)
             {
                 txtTotalExpenseUpd();
                 recordChanged = true;
@@ -1017,7 +1017,7 @@ namespace PrivEko {
 
         private void frmRegTransaction_Load(object sender, System.EventArgs e)
         {
-            if(editMode == 2) {
+            if(editMode == Const.EDIT_MODE_COMPLEX_EXPENSE) {
                 dataGridExpenses.selectGridRow(0);
             }
         }
