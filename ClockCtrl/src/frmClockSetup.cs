@@ -600,7 +600,7 @@ namespace ClockCtrl
       this.panelBorderColor.BackColor = clockCtrl.ClockBorderColor;
       // A Color.Empty face colour shows on the panel as whatever BackColor the panel falls back to
       // for an empty colour.
-      this.panelFaceColor.BackColor = clockCtrl.ClockFaceColor; ;
+      this.panelFaceColor.BackColor = clockCtrl.ClockFaceColor;
       this.panelScaleColor.BackColor = clockCtrl.ClockScaleColor;
       this.panelLabelsColor.BackColor = clockCtrl.ClockLabelsColor;
       this.panelTextColor.BackColor = clockCtrl.ClockTextColor;

@@ -1050,9 +1050,8 @@ namespace PrivEko
 			{
 				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
 				string caption = ", " + Convert.ToString(this.dataViewIncomeCategories[this.dataGridIncome.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-				// The form shows itself when it is created, so the local variable is never used after
-				// this line.
-				frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Inkomst", filter, caption, -1);
+				// The form shows itself when it is created.
+				new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Inkomst", filter, caption, -1);
 			}
 		}
 		#endregion ShowTransactionIncome
@@ -1066,7 +1065,7 @@ namespace PrivEko
 			{
 				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
 				string caption = ", " + Convert.ToString(this.dataViewExpensesCategories[this.dataGridExpenses.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-				frmExpenseIncome winExpenseIncome = new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Utlägg", filter, caption, -1);
+				new frmExpenseIncome(this.dsPrivEko, this.dsLog, "Utlägg", filter, caption, -1);
 			}
 		}
 		#endregion ShowTransactionExpenses
@@ -1080,7 +1079,7 @@ namespace PrivEko
 			{
 				string filter = " and " + this.DateFilter + " and CategoryTxt = '" + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]).Replace("'", "''") + "'";
 				string caption = ", " + Convert.ToString(this.dataViewTransfersCategories[this.dataGridTransfers.CurrentRowIndex]["CategoryTxt"]) + ", " + this.DateCaption;
-				frmTransfers winTransfers = new frmTransfers(this.dsPrivEko, this.dsLog, filter, caption, -1);
+				new frmTransfers(this.dsPrivEko, this.dsLog, filter, caption, -1);
 			}
 		}
 		#endregion ShowTransactionTransfers

@@ -1658,9 +1658,8 @@ namespace PrivEko
 				}
 				txtTotalSaldo.Text = dec.ToString("N");
 			}
-			catch (Exception e)
+			catch
 			{
-				e.GetType();
 			}
 		}
 
@@ -1792,9 +1791,8 @@ namespace PrivEko
 				// recalculated on every change to the accounts view.
 				dataGridAccounts.dataModyfied(e.NewIndex);
 			}
-			catch (Exception ex)
+			catch
 			{
-				ex.ToString();
 			}
 			txtTotalSaldoUpd();
 		}
@@ -2099,9 +2097,8 @@ namespace PrivEko
 			{
 				dataGridTransHdr.dataModyfied(e.NewIndex);
 			}
-			catch (Exception ex)
+			catch
 			{
-				ex.ToString();
 			}
 		}
 

@@ -143,12 +143,12 @@ namespace PrivEko {
 
         private void pictureBoxComplexExpense_Click(object sender, System.EventArgs e)
         {
-			frmAbout frm = new frmAbout(dsLog);
+			new frmAbout(dsLog);
         }
 
         private void pictureBox_Click(object sender, System.EventArgs e)
         {
-			frmAbout frm = new frmAbout(dsLog);
+			new frmAbout(dsLog);
         }
 
         /// <summary>
@@ -925,7 +925,7 @@ namespace PrivEko {
         {
             // The new item's amount is proposed as what remains unallocated, amount minus the item
             // total. For example, -100 and -60 give -40.
-            frmEditExpenseSpecRec frm = new frmEditExpenseSpecRec(true, dataViewExpenses, dataGridExpenses.CurrentRowIndex, dataGridExpenses, dsPrivEko, this.dsLog, txtDescription.Text, Convert.ToDecimal(txtAmount.Text)-Convert.ToDecimal(txtTotalExpense.Text));
+            new frmEditExpenseSpecRec(true, dataViewExpenses, dataGridExpenses.CurrentRowIndex, dataGridExpenses, dsPrivEko, this.dsLog, txtDescription.Text, Convert.ToDecimal(txtAmount.Text)-Convert.ToDecimal(txtTotalExpense.Text));
         }
 
         private void ChangeExpeneSpecification()
@@ -933,7 +933,7 @@ namespace PrivEko {
             // CurrentRowIndex is -1 when the grid is empty.
             if (dataGridExpenses.CurrentRowIndex >= 0)
             {
-                frmEditExpenseSpecRec frm = new frmEditExpenseSpecRec(false, dataViewExpenses, dataGridExpenses.CurrentRowIndex, dataGridExpenses, dsPrivEko, this.dsLog, "", 0);
+                new frmEditExpenseSpecRec(false, dataViewExpenses, dataGridExpenses.CurrentRowIndex, dataGridExpenses, dsPrivEko, this.dsLog, "", 0);
             }
         }
 
@@ -993,8 +993,8 @@ namespace PrivEko {
             // row cur has TransPos cur+1. The sorted view then reorders the rows.
             if (dataGridExpenses.CurrentRowIndex >= 1) {
                 int cur = dataGridExpenses.CurrentRowIndex;
-                DataRowView prevRec = (DataRowView)dataViewExpenses[cur-1];
-                DataRowView curRec = (DataRowView)dataViewExpenses[cur];
+                DataRowView prevRec = dataViewExpenses[cur-1];
+                DataRowView curRec = dataViewExpenses[cur];
                 prevRec["TransPos"] = cur + 1;
                 curRec["TransPos"] = cur;
                 dataGridExpenses.selectGridRow(cur-1);
@@ -1007,8 +1007,8 @@ namespace PrivEko {
             // the view re-sorts immediately.
             if (dataViewExpenses.Count >= 2 && dataGridExpenses.CurrentRowIndex < dataViewExpenses.Count - 1) {
                 int cur = dataGridExpenses.CurrentRowIndex;
-                DataRowView curRec = (DataRowView)dataViewExpenses[cur];
-                DataRowView nextRec = (DataRowView)dataViewExpenses[cur+1];
+                DataRowView curRec = dataViewExpenses[cur];
+                DataRowView nextRec = dataViewExpenses[cur+1];
                 curRec["TransPos"] = cur + 2;
                 nextRec["TransPos"] = cur + 1;
                 dataGridExpenses.selectGridRow(cur+1);

@@ -296,7 +296,7 @@ namespace PrivEko
 			// view and not the table. It is -1 when the list is empty.
 			if (dataGrid.CurrentRowIndex >= 0)
 			{
-				frmRegTransaction frmReg = new frmRegTransaction(Convert.ToInt32(dataViewTransfers[dataGrid.CurrentRowIndex]["TransId"]), 0, dataGrid , dsPrivEko, dsLog);
+				new frmRegTransaction(Convert.ToInt32(dataViewTransfers[dataGrid.CurrentRowIndex]["TransId"]), 0, dataGrid , dsPrivEko, dsLog);
 			}
 		}
 
