@@ -184,7 +184,7 @@ namespace PrivEko
 		{
 			if(txtInputText.Text != "")
 			{
-				Boolean InUse = false;
+				Boolean Found = false;
 				if(rbtnSearchDown.Checked == true)
 				{
 					// Downward search starts at the row below the current one and stops at the
@@ -202,7 +202,7 @@ namespace PrivEko
 							}
 							if(StringDataRow.ToUpper().IndexOf(txtInputText.Text.ToUpper()) >= 0)
 							{
-								InUse = true;
+								Found = true;
 								dataGrid.selectGridRow(i);
 								break;
 							}
@@ -225,7 +225,7 @@ namespace PrivEko
 							}
 							if(StringDataRow.ToUpper().IndexOf(txtInputText.Text.ToUpper()) >= 0)
 							{
-								InUse = true;
+								Found = true;
 								dataGrid.selectGridRow(i);
 								break;
 							}
@@ -233,7 +233,7 @@ namespace PrivEko
 					}
 
 				}
-				if(InUse == false)
+				if(Found == false)
 				{
 					MessageBox.Show(this, "Den sökta texten hittades inte", "Privat Ekonomi",
 						MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
